@@ -1,0 +1,5 @@
+public enum CrossFireState
+{
+	NO_CrossFire,
+	CrossFire
+}

@@ -1,0 +1,7 @@
+public enum GType
+{
+	GTAK47,
+	GTM4,
+	GTSNIPER,
+	GTKNIFE
+}

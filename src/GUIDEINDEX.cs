@@ -1,0 +1,13 @@
+public enum GUIDEINDEX
+{
+	SwitchBtn,
+	MedicalBtn,
+	Crouch,
+	ReloadBtn,
+	GenageBtn,
+	ClipCount,
+	FireBtn,
+	MoveAround,
+	RotateAround,
+	Null
+}

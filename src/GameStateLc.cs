@@ -1,0 +1,10 @@
+public enum GameStateLc
+{
+    NONE,
+    MENU,
+    EXIT,
+    PAUSE,
+    GAMEPLAY,
+    GAMEOVER,
+    MORE
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum HostageRoleState
+{
+    Stand,
+    Up,
+    Down,
+    Walk,
+}

@@ -1,0 +1,12 @@
+namespace LitJson
+{
+	internal enum Condition
+	{
+		InArray,
+		InObject,
+		NotAProperty,
+		Property,
+		Value
+	}
+	
+}

@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+namespace MaterialMotion
+{
+	public enum MotionPropertyType
+	{
+		Color,
+		Vector,
+		Float,
+		Range,
+		TexEnv
+	}
+}

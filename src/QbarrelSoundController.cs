@@ -1,0 +1,61 @@
+using UnityEngine;
+public class QbarrelSoundController : MonoBehaviour
+{
+    public AudioClip Shoot;
+    private AudioSource audio;
+    public AudioClip clipin;
+    public AudioClip clipin2;
+    public AudioClip clipout;
+    public AudioClip boltpull;
+    // Use this for initialization
+    void Awake()
+    {
+        audio = gameObject.AddComponent<AudioSource>();
+        audio.loop = false;
+        audio.playOnAwake = false;
+        audio.clip = Shoot;
+        audio.volume = 1;		// new audio level ^^
+    }
+
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void ShootSound()
+    {
+        if (!GameR.bSound) return;
+        audio.clip = Shoot;
+        audio.Play();
+    }
+
+    public void ClipSound()
+    {
+        if (!GameR.bSound) return;
+        audio.clip = clipout;
+        audio.Play();
+        Invoke("ClipInSound", 0.8f);
+    }
+
+    public void ClipInSound()
+    {
+        if (!GameR.bSound) return;
+        audio.clip = clipin;
+        audio.Play();
+        Invoke("ClipInSound2", 1.5f);
+    }
+    public void ClipInSound2()
+    {
+        if (!GameR.bSound) return;
+        audio.clip = clipin2;
+        audio.Play();
+    }
+    public void BoltpullSound()
+    {
+        if (!GameR.bSound) return;
+        audio.clip = boltpull;
+        audio.Play();
+    }
+}

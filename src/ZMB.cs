@@ -1,0 +1,6 @@
+public enum ZMB
+{
+    Zombie,
+    MediumBoss,
+    Boss,
+}

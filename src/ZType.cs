@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum ZType
+{
+	Zombie1,
+	Zombie2,
+	Boss,
+}
