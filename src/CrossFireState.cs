@@ -1,5 +1,5 @@
 public enum CrossFireState
 {
-	NO_CrossFire,
+	Null,
 	CrossFire
 }

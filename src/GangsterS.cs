@@ -154,7 +154,7 @@ public class GangsterS : MonoBehaviour
 	// Update is called once per fram
 	void Update ()
 	{
-		if (GameR.gameState != GameState.StartPointState) {
+		if (GameR.gameState != GameState.GAMEPLAY) {
 			if (Time.time - DoPlayTime > 0.2f) {
 				DoPlay ();
 				DoPlayTime = Time.time;

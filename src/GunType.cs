@@ -2,6 +2,6 @@ using UnityEngine;
 
 public enum GunType
 {
-	AK47,
+	Ak47,
 	ShotGun,
 }

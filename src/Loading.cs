@@ -4,7 +4,6 @@
  * the menu. ShowStartAd passes HideLoading to the full-screen ad as its callback.
  */
 using UnityEngine;
-using UnityEngine.UI;
 
 public class Loading : MonoBehaviour {
 	public static  Loading loadScript;

@@ -56,7 +56,7 @@ public class MapDlg : MonoBehaviour {
                 Show(false);
                 break;
             case "Watch":
-			   AdsManager.ShowRewardAds((int)RewardTypeClassic.UnlockMap,""+RewardItem.UnlockMap+GameR.mapManager.curUnlockMap.name);
+			   AdsManager.ShowRewardAds((int)RewardItem.UnlockMap,""+RewardItem.UnlockMap+GameR.mapManager.curUnlockMap.name);
                 break;
             case "Buy":
 				switch(GameR.mapManager.curUnlockMap.index)

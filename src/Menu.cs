@@ -8,10 +8,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
-using DG.Tweening;
-using UnityEngine.EventSystems;
 
 public class Menu : MonoBehaviour {
 	public static Menu menuScript = null;

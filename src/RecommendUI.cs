@@ -208,7 +208,7 @@ public class RecommendUI : MonoBehaviour {
 				break;
 			case "Watch":
 				AdsManager.ShowRewardAds(
-				(int)RewardTypeClassic.UnlockGun,(""+curTjWp));
+				(int)RewardItem.RecommendUI,(""+curTjWp));
 				break;
 			case "Back":
 				Show(false);

@@ -67,11 +67,11 @@ public class StartGift : MonoBehaviour {
 	public void Pay()
 	{
 		Show(false);
-		// The pack grants 10000 coins, adds 20 to getMedical() and 20 clips to CanZ. It then
+		// The pack grants 10000 coins, adds 20 to getMedical() and 20 clips (grenades) to the BOMB. It then
 		// refreshes the play data outside build index 0, or the store inside it.
 		PlayerRManager.player.addCoins(10000);
 		GameR.propManager.getMedical().@add(20);
-		WeaponR w= GameR.weaponManager.GetWeapon((int)GUNS.CanZ);
+		WeaponR w= GameR.weaponManager.GetWeapon((int)GUNS.BOMB);
 		w.setClips(w.getClips()+20,false);
 		if(SceneManager.GetActiveScene().buildIndex!=0)
 		{

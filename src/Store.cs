@@ -11,9 +11,6 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
-using UnityEngine.UI;
-using Assets.Scripts;
-using UnitySDK;
 
 public class Store : MonoBehaviour
 {

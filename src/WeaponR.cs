@@ -177,7 +177,7 @@ public class WeaponR
     {
         return active;
     }
-    public void setActive(bool active, bool binit)
+    public void setActive(bool active, bool binit = false)
     {
         if (binit)
         {
@@ -202,7 +202,7 @@ public class WeaponR
     {
         return clips;
     }
-    public void setClips(int clips, bool binit)
+    public void setClips(int clips, bool binit = false)
     {
         if (binit)
         {
@@ -248,7 +248,7 @@ public class WeaponR
         return LV;
     }
 
-    public void setLV(int lV ,bool binit)
+    public void setLV(int lV ,bool binit = false)
     {
 
         if (binit)

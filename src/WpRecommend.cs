@@ -106,7 +106,7 @@ public class WpRecommend : MonoBehaviour
 		}
 		else
 		{
-			if (preGameState == GameState.PLAY || preGameState == GameState.GUIDEPLAY) {
+			if (preGameState == GameState.GAMEPLAY || preGameState == GameState.GUIDEPLAY) {
 				
 				PlayUI.playUIScript.ShowPlay (true);
 				AdsManager.HideBanner ();
@@ -114,7 +114,7 @@ public class WpRecommend : MonoBehaviour
 				AdsManager.ShowBanner ();
 			}
 
-			if (preGameState != GameState.PLAY && preGameState != GameState.GUIDEPLAY) {
+			if (preGameState != GameState.GAMEPLAY && preGameState != GameState.GUIDEPLAY) {
 				
 				AudioManager.Instance.PlayMenu (); 
 			}
