@@ -1,0 +1,4 @@
+public enum PurchaseType
+{
+	Cash = 1,
+}

@@ -1,0 +1,69 @@
+// Stands in for NGUI's widgets: UIRect, UIWidget, UIBasicSprite, UILabel, UISprite, UIAtlas, UISpriteData
+// (state only, nothing is drawn).
+using UnityEngine;
+
+public abstract class UIRect : MonoBehaviour
+{
+}
+
+public class UIWidget : UIRect
+{
+	[SerializeField] Color mColor = Color.white;
+	[SerializeField] int mWidth = 100;
+	[SerializeField] int mHeight = 100;
+
+	public Color color { get { return mColor; } set { mColor = value; } }
+	public float alpha { get { return mColor.a; } set { mColor.a = value; } }
+	public int width { get { return mWidth; } set { mWidth = value; } }
+	public int height { get { return mHeight; } set { mHeight = value; } }
+	public virtual Vector2 localSize { get { return new Vector2(mWidth, mHeight); } }
+}
+
+public class UILabel : UIWidget
+{
+	[SerializeField] string mText = "";
+
+	public string text { get { return mText; } set { mText = value ?? ""; } }
+}
+
+public abstract class UIBasicSprite : UIWidget
+{
+}
+
+public class UISprite : UIBasicSprite
+{
+	[SerializeField] UIAtlas mAtlas;
+	[SerializeField] string mSpriteName;
+
+	// An unset atlas falls back to a blank UIAtlas on the sprite's own object.
+	public UIAtlas atlas
+	{
+		get {
+			if (mAtlas == null) {
+				mAtlas = GetComponent<UIAtlas>();
+				if (mAtlas == null) mAtlas = gameObject.AddComponent<UIAtlas>();
+			}
+			return mAtlas;
+		}
+		set { mAtlas = value; }
+	}
+	public string spriteName { get { return mSpriteName; } set { mSpriteName = value; } }
+}
+
+public class UIAtlas : MonoBehaviour
+{
+	// Every name gives a blank sprite of one fixed size.
+	public UISpriteData GetSprite(string name)
+	{
+		UISpriteData d = new UISpriteData();
+		d.name = name;
+		return d;
+	}
+}
+
+public class UISpriteData
+{
+	public string name = "Sprite";
+	public int width = 100;
+	public int height = 100;
+}

@@ -1,0 +1,97 @@
+// Stands in for UnityEngine.MonoBehaviour: the base of the game's scripts. Invoke/CancelInvoke on
+// scaled time, coroutines (by IEnumerator or by method name), print. The life cycle messages
+// (Awake, OnEnable, Start, Update, ...) are found and called by Host.
+using System;
+using System.Collections;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+		public static void print(object message) { Debug.Log(message); }
+
+		// ---- Invoke ----
+		public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Invocation(this, methodName, Time.time + time, -1f)); }
+
+		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		{
+			Host.invokes.Add(new Host.Invocation(this, methodName, Time.time + time, repeatRate));
+		}
+
+		public void CancelInvoke() { CancelInvoke(null); }
+
+		public void CancelInvoke(string methodName)
+		{
+			foreach (Host.Invocation i in Host.invokes)
+				if (ReferenceEquals(i.target, this) && (methodName == null || i.method == methodName))
+					i.dead = true;
+		}
+
+		public bool IsInvoking() { return IsInvoking(null); }
+
+		public bool IsInvoking(string methodName)
+		{
+			foreach (Host.Invocation i in Host.invokes)
+				if (!i.dead && ReferenceEquals(i.target, this) && (methodName == null || i.method == methodName))
+					return true;
+			return false;
+		}
+
+		// ---- coroutines ----
+		public Coroutine StartCoroutine(IEnumerator routine) { return Start(routine, null); }
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			MethodInfo m = Host.Method(GetType(), methodName, value == null ? 0 : 1) ?? Host.Method(GetType(), methodName, 1);
+			if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) {
+				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+				return null;
+			}
+			IEnumerator e = (IEnumerator)Host.Invoke(this, m, m.GetParameters().Length == 0 ? new object[0] : new object[] { value });
+			return e == null ? null : Start(e, methodName);
+		}
+
+		Coroutine Start(IEnumerator routine, string methodName)
+		{
+			if (routine == null)
+				throw new NullReferenceException("routine is null");
+			if (!m_GameObject.activeInHierarchy || m_GameObject.IsAsset) {
+				Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+				return null;
+			}
+			Coroutine co = new Coroutine(this, routine, methodName);
+			Host.coroutines.Add(co);
+			co.Step();
+			return co;
+		}
+
+		public void StopCoroutine(IEnumerator routine)
+		{
+			foreach (Coroutine co in Host.coroutines)
+				if (ReferenceEquals(co.owner, this) && ReferenceEquals(co.routine, routine))
+					co.done = true;
+		}
+
+		public void StopCoroutine(Coroutine routine)
+		{
+			if (routine != null && ReferenceEquals(routine.owner, this))
+				routine.done = true;
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine co in Host.coroutines)
+				if (ReferenceEquals(co.owner, this) && co.method == methodName)
+					co.done = true;
+		}
+
+		public void StopAllCoroutines()
+		{
+			foreach (Coroutine co in Host.coroutines)
+				if (ReferenceEquals(co.owner, this))
+					co.done = true;
+		}
+	}
+}

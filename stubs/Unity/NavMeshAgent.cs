@@ -1,0 +1,59 @@
+// Stands in for UnityEngine.AI.NavMeshAgent: no navigation mesh. SetDestination makes the agent walk
+// straight toward the point at speed every frame (turning to face it) until it is within
+// stoppingDistance; Stop/Resume (and isStopped) hold and release it.
+using UnityEngine;
+
+namespace UnityEngine.AI
+{
+	public sealed class NavMeshAgent : Behaviour
+	{
+		public float speed = 3.5f, angularSpeed = 120f, acceleration = 8f, stoppingDistance;
+		public bool updateRotation = true, isStopped;
+		public Vector3 velocity;
+		Vector3 m_Destination;
+		public bool hasPath { get; private set; }
+		public bool pathPending { get { return false; } }
+
+		public Vector3 destination { get { return hasPath ? m_Destination : transform.position; } set { SetDestination(value); } }
+
+		public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, m_Destination) : 0f; } }
+
+		public bool SetDestination(Vector3 target)
+		{
+			m_Destination = target;
+			hasPath = true;
+			return true;
+		}
+
+		public void Stop() { isStopped = true; }
+		public void Resume() { isStopped = false; }
+		public void ResetPath() { hasPath = false; }
+
+		public bool Warp(Vector3 newPosition)
+		{
+			transform.position = newPosition;
+			return true;
+		}
+
+		void Update()
+		{
+			velocity = Vector3.zero;
+			if (!hasPath || isStopped)
+				return;
+			Vector3 d = m_Destination - transform.position;
+			float dist = Vector3.Distance(m_Destination, transform.position);
+			if (dist <= stoppingDistance || dist < 1e-4f)
+				return;
+			float step = speed * Time.deltaTime;
+			if (step >= dist - stoppingDistance)
+				step = dist - stoppingDistance;
+			Vector3 dir = d * (1f / dist);
+			transform.position = transform.position + dir * step;
+			if (Time.deltaTime > 0)
+				velocity = dir * (step / Time.deltaTime);
+			Vector3 flat = new Vector3(dir.x, 0f, dir.z);
+			if (updateRotation && flat.x * flat.x + flat.z * flat.z > 1e-8f)
+				transform.rotation = Quaternion.LookRotation(flat, Vector3.up);
+		}
+	}
+}
