@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UIProgressBar : UIWidgetContainer
 {
-	[SerializeField] float mValue = 1f;
+	float mValue = 1f;
 
 	public float value { get { return mValue; } set { mValue = Mathf.Clamp01(value); } }
 }

@@ -8,9 +8,9 @@ public abstract class UIRect : MonoBehaviour
 
 public class UIWidget : UIRect
 {
-	[SerializeField] Color mColor = Color.white;
-	[SerializeField] int mWidth = 100;
-	[SerializeField] int mHeight = 100;
+	Color mColor = Color.white;
+	int mWidth = 100;
+	int mHeight = 100;
 
 	public Color color { get { return mColor; } set { mColor = value; } }
 	public float alpha { get { return mColor.a; } set { mColor.a = value; } }
@@ -21,7 +21,7 @@ public class UIWidget : UIRect
 
 public class UILabel : UIWidget
 {
-	[SerializeField] string mText = "";
+	string mText = "";
 
 	public string text { get { return mText; } set { mText = value ?? ""; } }
 }
@@ -32,8 +32,8 @@ public abstract class UIBasicSprite : UIWidget
 
 public class UISprite : UIBasicSprite
 {
-	[SerializeField] UIAtlas mAtlas;
-	[SerializeField] string mSpriteName;
+	UIAtlas mAtlas;
+	string mSpriteName;
 
 	// An unset atlas falls back to a blank UIAtlas on the sprite's own object.
 	public UIAtlas atlas

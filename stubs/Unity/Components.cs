@@ -16,11 +16,11 @@ namespace UnityEngine
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f, pitch = 1f, minDistance = 1f, maxDistance = 500f;
-		public bool loop, mute, playOnAwake = true;
+		public float volume = 1f, minDistance = 1f, maxDistance = 500f;
+		public bool loop, playOnAwake = true;
 		public AudioRolloffMode rolloffMode = AudioRolloffMode.Logarithmic;
-		[NonSerialized] bool playing, paused;
-		[NonSerialized] float started, elapsed;
+		[NonSerialized] bool playing;
+		[NonSerialized] float started;
 		[NonSerialized] int startFrame = -1;
 
 		// A source that plays on awake starts when it is enabled, as in Unity.
@@ -35,92 +35,52 @@ namespace UnityEngine
 			if (clip == null)
 				return;
 			playing = true;
-			paused = false;
-			elapsed = 0f;
 			started = Time.realtimeSinceStartup;
 			startFrame = Time.frameCount;
 		}
 
-		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
-		public void Stop() { playing = paused = false; }
+		public void Stop() { playing = false; }
+		public void Pause() { playing = false; }
 
-		public void Pause()
-		{
-			if (!isPlaying)
-				return;
-			elapsed += Time.realtimeSinceStartup - started;
-			paused = true;
-		}
-
-		public void UnPause()
-		{
-			if (!paused)
-				return;
-			paused = false;
-			started = Time.realtimeSinceStartup;
-		}
-
+		// Playing in the frame of Play, then until the clip's length of real time passed (looping: until stopped).
 		public bool isPlaying
 		{
-			get {
-				if (!playing || paused)
-					return false;
-				if (loop || Time.frameCount == startFrame)
-					return true;
-				return elapsed + Time.realtimeSinceStartup - started < clip.length / Math.Max(Math.Abs(pitch), 0.01f);
-			}
+			get { return playing && (loop || Time.frameCount == startFrame || Time.realtimeSinceStartup - started < clip.length); }
 		}
 	}
 
 	public sealed class AnimationClip : Object
 	{
 		public float length { get; set; } = 1f;
-		public WrapMode wrapMode { get; set; }
 	}
 
 	public sealed class AnimationState
 	{
 		public string name;
 		public AnimationClip clip;
-		public float speed = 1f, weight = 1f;
+		public float speed = 1f;
 		public WrapMode wrapMode;
 		public bool enabled;
 		internal float startTime;
 
-		public float length { get { return clip.length; } }
-		public float time { get { return enabled ? (Time.time - startTime) * speed : 0f; } }
-
 		// Playing from Play until clip.length/speed of game time passed; looping ones until stopped.
-		internal bool Playing(WrapMode animWrap)
+		internal bool Playing
 		{
-			if (!enabled)
-				return false;
-			WrapMode w = wrapMode == WrapMode.Default ? animWrap : wrapMode;
-			if (w == WrapMode.Loop || w == WrapMode.PingPong || w == WrapMode.ClampForever || speed == 0f)
-				return true;
-			return (Time.time - startTime) * Math.Abs(speed) < clip.length;
+			get {
+				if (!enabled)
+					return false;
+				if (wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong || wrapMode == WrapMode.ClampForever || speed == 0f)
+					return true;
+				return (Time.time - startTime) * Math.Abs(speed) < clip.length;
+			}
 		}
 	}
 
-	public sealed class Animation : Behaviour, IEnumerable
+	public sealed class Animation : Behaviour
 	{
-		public AnimationClip clip;
-		public bool playAutomatically = true;
-		public WrapMode wrapMode;
-		List<string> clipNames = new List<string>();
-		List<AnimationClip> clips = new List<AnimationClip>();
 		[NonSerialized] Dictionary<string, AnimationState> states;
 
-		public void AddClip(AnimationClip clip, string newName)
-		{
-			clipNames.Add(newName);
-			clips.Add(clip);
-			if (states != null)
-				states.Remove(newName);
-		}
-
-		// States are made on demand by name, with the clip added under that name or else one of 1 s.
+		// States are made on demand by name, each with a clip of 1 s (its length can be set).
 		public AnimationState this[string name]
 		{
 			get {
@@ -128,29 +88,25 @@ namespace UnityEngine
 					states = new Dictionary<string, AnimationState>();
 				AnimationState s;
 				if (!states.TryGetValue(name, out s)) {
-					int i = clipNames.LastIndexOf(name);
-					s = new AnimationState { name = name, clip = i >= 0 ? clips[i] : new AnimationClip { name = name } };
+					s = new AnimationState { name = name, clip = new AnimationClip { name = name } };
 					states[name] = s;
 				}
 				return s;
 			}
 		}
 
-		public IEnumerator GetEnumerator() { return (states == null ? new List<AnimationState>() : new List<AnimationState>(states.Values)).GetEnumerator(); }
-
 		public bool isPlaying
 		{
 			get {
 				if (states != null)
 					foreach (AnimationState s in states.Values)
-						if (s.Playing(wrapMode))
+						if (s.Playing)
 							return true;
 				return false;
 			}
 		}
 
-		public bool IsPlaying(string name) { return states != null && states.ContainsKey(name) && states[name].Playing(wrapMode); }
-		public bool Play() { return Play(clip != null ? clip.name : "default"); }
+		public bool IsPlaying(string name) { return states != null && states.ContainsKey(name) && states[name].Playing; }
 
 		public bool Play(string animation)
 		{
@@ -162,19 +118,12 @@ namespace UnityEngine
 		}
 
 		public void CrossFade(string animation) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength) { Play(animation); }
 
 		public void Stop()
 		{
 			if (states != null)
 				foreach (AnimationState s in states.Values)
 					s.enabled = false;
-		}
-
-		public void Stop(string name)
-		{
-			if (states != null && states.ContainsKey(name))
-				states[name].enabled = false;
 		}
 	}
 
@@ -183,104 +132,42 @@ namespace UnityEngine
 		[NonSerialized] bool playing;
 		public bool isPlaying { get { return playing; } }
 		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
-		public void Clear() { }
 	}
 
-	public class Texture : Object
-	{
-		public int width { get; set; }
-		public int height { get; set; }
-	}
+	public class Texture : Object { }
 
 	public class Material : Object
 	{
 		public Texture mainTexture;
-		public Color color = Color.white;
-
-		public Material() { }
-
-		public Material(Material source)
-		{
-			name = source.name;
-			mainTexture = source.mainTexture;
-			color = source.color;
-		}
 	}
 
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public Material sharedMaterial;
 		[NonSerialized] Material instance;
 
-		// As in Unity, material gives this renderer's own copy of the shared material.
+		// As in Unity, this renderer's own material, made at first use.
 		public Material material
 		{
-			get {
-				if (instance == null) {
-					instance = sharedMaterial == null ? new Material() : new Material(sharedMaterial);
-					sharedMaterial = instance;
-				}
-				return instance;
-			}
-			set { instance = sharedMaterial = value; }
+			get { return instance ?? (instance = new Material()); }
+			set { instance = value; }
 		}
 	}
 
-	public sealed class Camera : Behaviour
-	{
-		public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, depth;
-
-		public static Camera main
-		{
-			get {
-				foreach (Component c in Host.comps)
-					if (c is Camera && c.enabledState && c.CompareTag("MainCamera"))
-						return (Camera)c;
-				return null;
-			}
-		}
-	}
+	public sealed class Camera : Behaviour { }
 
 	public sealed class Rigidbody : Component
 	{
-		public bool freezeRotation, isKinematic, useGravity = true;
-		public float mass = 1f;
-		public Vector3 velocity;
-		public void AddForce(Vector3 force) { }
+		public bool freezeRotation;
 	}
 
-	public class Collider : Component
-	{
-		public bool enabled = true, isTrigger;
-	}
-
-	public sealed class CharacterController : Collider
-	{
-		public float height = 2f, radius = 0.5f;
-		public bool isGrounded { get { return true; } }
-
-		public CollisionFlags Move(Vector3 motion)
-		{
-			transform.position = transform.position + motion;
-			return CollisionFlags.None;
-		}
-
-		public bool SimpleMove(Vector3 speed)
-		{
-			Move(speed * Time.deltaTime);
-			return true;
-		}
-	}
+	public class Collider : Component { }
+	public sealed class CharacterController : Collider { }
 
 	public class TextAsset : Object
 	{
 		readonly string m_Text;
-		public TextAsset() : this("") { }
 		public TextAsset(string text) { m_Text = text; }
 		public string text { get { return m_Text; } }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(m_Text); } }
-		public override string ToString() { return m_Text; }
 	}
 }

@@ -32,7 +32,6 @@ namespace UnityEngine
 		public Transform transform { get { return m_Transform; } }
 		public GameObject gameObject { get { return this; } }
 		public string tag { get { return m_Tag; } set { m_Tag = value ?? "Untagged"; } }
-		public bool CompareTag(string tag) { return m_Tag == tag; }
 		public bool activeSelf { get { return m_Active; } }
 
 		public bool activeInHierarchy
@@ -109,14 +108,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (c.GetType().Name == type && !c.destroyed)
-					return c;
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			var list = new List<T>();
@@ -144,37 +135,15 @@ namespace UnityEngine
 				Collect(c.m_GameObject, includeInactive, list);
 		}
 
-		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-
-		public T GetComponentInChildren<T>(bool includeInactive)
-		{
-			T[] all = GetComponentsInChildren<T>(includeInactive);
-			return all.Length > 0 ? all[0] : default(T);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = m_Transform; !(t is null); t = t.m_Parent) {
-				T c = t.m_GameObject.GetComponent<T>();
-				if (c != null)
-					return c;
-			}
-			return default(T);
-		}
-
 		// ---- messages ----
-		public void SendMessage(string methodName) { Host.Send(this, methodName, null, SendMessageOptions.RequireReceiver, 0); }
-		public void SendMessage(string methodName, object value) { Host.Send(this, methodName, value, SendMessageOptions.RequireReceiver, 0); }
-		public void SendMessage(string methodName, SendMessageOptions options) { Host.Send(this, methodName, null, options, 0); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { Host.Send(this, methodName, value, options, 0); }
-		public void SendMessageUpwards(string methodName) { Host.Send(this, methodName, null, SendMessageOptions.RequireReceiver, 1); }
-		public void SendMessageUpwards(string methodName, object value) { Host.Send(this, methodName, value, SendMessageOptions.RequireReceiver, 1); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { Host.Send(this, methodName, null, options, 1); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { Host.Send(this, methodName, value, options, 1); }
-		public void BroadcastMessage(string methodName) { Host.Send(this, methodName, null, SendMessageOptions.RequireReceiver, -1); }
-		public void BroadcastMessage(string methodName, object value) { Host.Send(this, methodName, value, SendMessageOptions.RequireReceiver, -1); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { Host.Send(this, methodName, null, options, -1); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { Host.Send(this, methodName, value, options, -1); }
+		public void SendMessage(string methodName) { Host.Send(this, methodName, null, SendMessageOptions.RequireReceiver, false); }
+		public void SendMessage(string methodName, object value) { Host.Send(this, methodName, value, SendMessageOptions.RequireReceiver, false); }
+		public void SendMessage(string methodName, SendMessageOptions options) { Host.Send(this, methodName, null, options, false); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options) { Host.Send(this, methodName, value, options, false); }
+		public void SendMessageUpwards(string methodName) { Host.Send(this, methodName, null, SendMessageOptions.RequireReceiver, true); }
+		public void SendMessageUpwards(string methodName, object value) { Host.Send(this, methodName, value, SendMessageOptions.RequireReceiver, true); }
+		public void SendMessageUpwards(string methodName, SendMessageOptions options) { Host.Send(this, methodName, null, options, true); }
+		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { Host.Send(this, methodName, value, options, true); }
 
 		// ---- finding ----
 		public static GameObject Find(string name)

@@ -34,16 +34,14 @@ namespace UnityEngine
 		{
 			internal readonly MonoBehaviour target;
 			internal readonly string method;
-			internal float due;
-			internal readonly float repeat;
+			internal readonly float due;
 			internal bool dead;
 
-			internal Invocation(MonoBehaviour target, string method, float due, float repeat)
+			internal Invocation(MonoBehaviour target, string method, float due)
 			{
 				this.target = target;
 				this.method = method;
 				this.due = due;
-				this.repeat = repeat;
 			}
 		}
 
@@ -56,7 +54,6 @@ namespace UnityEngine
 				if (go.transform.m_Parent is null && !go.keep && !go.asset)
 					Object.DestroyNow(go);
 			scene = new Scene(name, Array.IndexOf(buildList, name));
-			Time.LevelLoaded();
 			Action builder;
 			if (!builders.TryGetValue(name, out builder))
 				Debug.LogError("Scene '" + name + "' has no builder registered: it is loaded empty.");
@@ -247,10 +244,7 @@ namespace UnityEngine
 				}
 				if (Time.time < i.due)
 					continue;
-				if (i.repeat > 0)
-					i.due += i.repeat;
-				else
-					i.dead = true;
+				i.dead = true;
 				MethodInfo m = Method(i.target.GetType(), i.method, 0);
 				if (m == null)
 					Debug.LogError("Trying to Invoke method: " + i.target.GetType().Name + "." + i.method + " couldn't be called.");
@@ -301,17 +295,13 @@ namespace UnityEngine
 			return true;
 		}
 
-		// SendMessage (dir 0), SendMessageUpwards (1), BroadcastMessage (-1): every MonoBehaviour of the
-		// active objects reached that has the method gets it.
-		internal static void Send(GameObject go, string name, object value, SendMessageOptions options, int dir)
+		// SendMessage (the object) and SendMessageUpwards (it and its parents): every MonoBehaviour of
+		// the active objects reached that has the method gets it.
+		internal static void Send(GameObject go, string name, object value, SendMessageOptions options, bool upwards)
 		{
 			var targets = new List<GameObject>();
-			if (dir < 0)
-				foreach (Transform t in go.GetComponentsInChildren<Transform>())
-					targets.Add(t.m_GameObject);
-			else
-				for (Transform t = go.transform; !(t is null); t = dir > 0 ? t.m_Parent : null)
-					targets.Add(t.m_GameObject);
+			for (Transform t = go.transform; !(t is null); t = upwards ? t.m_Parent : null)
+				targets.Add(t.m_GameObject);
 			bool received = false;
 			foreach (GameObject g in targets) {
 				if (g.destroyed || !g.activeInHierarchy)

@@ -12,13 +12,7 @@ namespace UnityEngine
 		public static void print(object message) { Debug.Log(message); }
 
 		// ---- Invoke ----
-		public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Invocation(this, methodName, Time.time + time, -1f)); }
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			Host.invokes.Add(new Host.Invocation(this, methodName, Time.time + time, repeatRate));
-		}
-
+		public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Invocation(this, methodName, Time.time + time)); }
 		public void CancelInvoke() { CancelInvoke(null); }
 
 		public void CancelInvoke(string methodName)
@@ -28,28 +22,17 @@ namespace UnityEngine
 					i.dead = true;
 		}
 
-		public bool IsInvoking() { return IsInvoking(null); }
-
-		public bool IsInvoking(string methodName)
-		{
-			foreach (Host.Invocation i in Host.invokes)
-				if (!i.dead && ReferenceEquals(i.target, this) && (methodName == null || i.method == methodName))
-					return true;
-			return false;
-		}
-
 		// ---- coroutines ----
 		public Coroutine StartCoroutine(IEnumerator routine) { return Start(routine, null); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 
-		public Coroutine StartCoroutine(string methodName, object value)
+		public Coroutine StartCoroutine(string methodName)
 		{
-			MethodInfo m = Host.Method(GetType(), methodName, value == null ? 0 : 1) ?? Host.Method(GetType(), methodName, 1);
+			MethodInfo m = Host.Method(GetType(), methodName, 0);
 			if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) {
 				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
 				return null;
 			}
-			IEnumerator e = (IEnumerator)Host.Invoke(this, m, m.GetParameters().Length == 0 ? new object[0] : new object[] { value });
+			IEnumerator e = (IEnumerator)Host.Invoke(this, m, new object[0]);
 			return e == null ? null : Start(e, methodName);
 		}
 

@@ -7,12 +7,10 @@ namespace UnityEngine.AI
 {
 	public sealed class NavMeshAgent : Behaviour
 	{
-		public float speed = 3.5f, angularSpeed = 120f, acceleration = 8f, stoppingDistance;
-		public bool updateRotation = true, isStopped;
-		public Vector3 velocity;
+		public float speed = 3.5f, stoppingDistance;
+		public bool isStopped;
 		Vector3 m_Destination;
-		public bool hasPath { get; private set; }
-		public bool pathPending { get { return false; } }
+		bool hasPath;
 
 		public Vector3 destination { get { return hasPath ? m_Destination : transform.position; } set { SetDestination(value); } }
 
@@ -27,17 +25,8 @@ namespace UnityEngine.AI
 
 		public void Stop() { isStopped = true; }
 		public void Resume() { isStopped = false; }
-		public void ResetPath() { hasPath = false; }
-
-		public bool Warp(Vector3 newPosition)
-		{
-			transform.position = newPosition;
-			return true;
-		}
-
 		void Update()
 		{
-			velocity = Vector3.zero;
 			if (!hasPath || isStopped)
 				return;
 			Vector3 d = m_Destination - transform.position;
@@ -49,10 +38,8 @@ namespace UnityEngine.AI
 				step = dist - stoppingDistance;
 			Vector3 dir = d * (1f / dist);
 			transform.position = transform.position + dir * step;
-			if (Time.deltaTime > 0)
-				velocity = dir * (step / Time.deltaTime);
 			Vector3 flat = new Vector3(dir.x, 0f, dir.z);
-			if (updateRotation && flat.x * flat.x + flat.z * flat.z > 1e-8f)
+			if (flat.x * flat.x + flat.z * flat.z > 1e-8f)
 				transform.rotation = Quaternion.LookRotation(flat, Vector3.up);
 		}
 	}

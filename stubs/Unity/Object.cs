@@ -40,21 +40,14 @@ namespace UnityEngine
 
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-
 		// ---- Instantiate ----
-		public static Object Instantiate(Object original) { return Clone(original, null, false, false, default(Vector3), default(Quaternion)); }
-		public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, false, default(Vector3), default(Quaternion)); }
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Clone(original, parent, instantiateInWorldSpace, false, default(Vector3), default(Quaternion)); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, false, true, position, rotation); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Clone(original, parent, false, true, position, rotation); }
+		public static Object Instantiate(Object original) { return Clone(original, false, default(Vector3), default(Quaternion)); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, true, position, rotation); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate((Object)original, position, rotation, parent); }
 
-		static Object Clone(Object original, Transform parent, bool worldStays, bool posed, Vector3 pos, Quaternion rot)
+		// The clone is a scene root at the original's world place (or the one given).
+		static Object Clone(Object original, bool posed, Vector3 pos, Quaternion rot)
 		{
 			if (original == null)
 				throw new ArgumentException("The Object you want to instantiate is null.");
@@ -76,16 +69,8 @@ namespace UnityEngine
 					if (kv.Key is Component && !(kv.Key is Transform))
 						CopyFields((Component)kv.Key, (Component)kv.Value, map);
 				root.name = src.name + "(Clone)";
-				Transform t = root.transform;
-				if (parent != null)
-					t.SetParent(parent, false);
-				if (posed) {
-					t.position = pos;
-					t.rotation = rot;
-				} else if (parent == null || worldStays) {
-					t.position = src.transform.position;
-					t.rotation = src.transform.rotation;
-				}
+				root.transform.position = posed ? pos : src.transform.position;
+				root.transform.rotation = posed ? rot : src.transform.rotation;
 			} finally {
 				Host.building--;
 			}
@@ -165,8 +150,6 @@ namespace UnityEngine
 		}
 
 		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { DestroyNow(obj); }
 
 		internal static void DestroyNow(Object o)
 		{

@@ -4,7 +4,6 @@
 // next read loads the file again, as a restarted game would.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -57,16 +56,8 @@ namespace UnityEngine
 			return b.ToString();
 		}
 
-		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Data.TryGetValue(key, out v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { Data[key] = value ?? ""; }
-		public static int GetInt(string key, int defaultValue = 0) { int v; return int.TryParse(GetString(key, null), out v) ? v : defaultValue; }
-		public static void SetInt(string key, int value) { SetString(key, value.ToString(CultureInfo.InvariantCulture)); }
-		public static float GetFloat(string key, float defaultValue = 0f) { float v; return float.TryParse(GetString(key, null), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defaultValue; }
-		public static void SetFloat(string key, float value) { SetString(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-		public static bool HasKey(string key) { return Data.ContainsKey(key); }
-		public static void DeleteKey(string key) { Data.Remove(key); }
-		public static void DeleteAll() { Data.Clear(); }
 
 		public static void Save()
 		{

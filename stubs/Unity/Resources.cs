@@ -17,7 +17,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 
 		public static Object Load(string path) { return Load(path, null); }
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 
 		public static Object Load(string path, Type systemTypeInstance)
 		{

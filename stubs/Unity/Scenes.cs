@@ -20,13 +20,10 @@ namespace UnityEngine.SceneManagement
 
 		public string name { get { return m_Name; } }
 		public int buildIndex { get { return m_Index; } }
-		public bool isLoaded { get { return !string.IsNullOrEmpty(m_Name); } }
-		public bool IsValid() { return !string.IsNullOrEmpty(m_Name); }
 	}
 
 	public class SceneManager
 	{
-		public static int sceneCountInBuildSettings { get { return Host.buildList.Length; } }
 		public static Scene GetActiveScene() { return Host.scene; }
 
 		public static void LoadScene(string sceneName)
@@ -45,8 +42,6 @@ namespace UnityEngine.SceneManagement
 			Host.loads.Add(op);
 			return op;
 		}
-
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(Host.SceneName(sceneBuildIndex)); }
 	}
 }
 
@@ -60,8 +55,6 @@ namespace UnityEngine
 		public bool isDone { get; private set; }
 		public float progress { get; private set; }
 		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
-		public event Action<AsyncOperation> completed;
 
 		internal AsyncOperation(string scene) { this.scene = scene; }
 
@@ -75,8 +68,6 @@ namespace UnityEngine
 				Host.LoadScene(scene);
 				progress = 1f;
 				isDone = true;
-				if (completed != null)
-					completed(this);
 			}
 		}
 	}
@@ -90,16 +81,9 @@ namespace UnityEngine
 	public class Application
 	{
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isPlaying { get { return true; } }
-		public static bool isMobilePlatform { get { return true; } }
-		public static bool isEditor { get { return false; } }
-		public static int targetFrameRate { get; set; } = -1;
-
 		public static int loadedLevel { get { return SceneManager.GetActiveScene().buildIndex; } }
-		public static string loadedLevelName { get { return SceneManager.GetActiveScene().name; } }
 		public static void LoadLevel(int index) { SceneManager.LoadScene(index); }
 		public static void LoadLevel(string name) { SceneManager.LoadScene(name); }
-		public static AsyncOperation LoadLevelAsync(int index) { return SceneManager.LoadSceneAsync(index); }
 		public static AsyncOperation LoadLevelAsync(string levelName) { return SceneManager.LoadSceneAsync(levelName); }
 
 		public static void Quit() { Host.Write("Application.Quit()"); }

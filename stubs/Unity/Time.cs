@@ -1,5 +1,6 @@
 // Stands in for UnityEngine.Time and the coroutine machinery: Coroutine, YieldInstruction,
-// WaitForSeconds (scaled time), WaitForSecondsRealtime, CustomYieldInstruction, WaitForEndOfFrame.
+// CustomYieldInstruction, WaitForSecondsRealtime (a coroutine also waits on yield null, an
+// AsyncOperation, another Coroutine, or runs a nested IEnumerator).
 // Time moves only when Host runs a frame: Host.frameTime of real time per frame, scaled by timeScale.
 using System;
 using System.Collections;
@@ -9,49 +10,33 @@ namespace UnityEngine
 {
 	public class Time
 	{
-		static double s_Time, s_Real, s_LevelStart;
+		static double s_Time, s_Real;
 		static float s_Scale = 1f;
 
 		public static float time { get { return (float)s_Time; } }
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
-		public static float unscaledTime { get { return (float)s_Real; } }
 		public static float realtimeSinceStartup { get { return (float)s_Real; } }
-		public static float timeSinceLevelLoad { get { return (float)(s_Time - s_LevelStart); } }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static int frameCount { get; private set; }
 		public static float timeScale { get { return s_Scale; } set { s_Scale = value < 0 ? 0 : value; } }
 
 		internal static void Advance(float dt)
 		{
 			frameCount++;
-			unscaledDeltaTime = dt;
 			deltaTime = dt * s_Scale;
 			s_Real += dt;
 			s_Time += deltaTime;
 		}
 
-		internal static void LevelLoaded() { s_LevelStart = s_Time; }
-
 		internal static void Reset()
 		{
-			s_Time = s_Real = s_LevelStart = 0;
+			s_Time = s_Real = 0;
 			s_Scale = 1f;
-			deltaTime = unscaledDeltaTime = 0;
+			deltaTime = 0;
 			frameCount = 0;
 		}
 	}
 
 	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
-	{
-		internal float seconds;
-		public WaitForSeconds(float seconds) { this.seconds = seconds; }
-	}
-
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	// As in Unity, an IEnumerator whose MoveNext is keepWaiting: the coroutine runs it like a nested one.
 	public abstract class CustomYieldInstruction : IEnumerator
@@ -90,7 +75,6 @@ namespace UnityEngine
 		internal readonly string method;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		object wait;
-		float until;
 		int stepFrame = -1;
 		internal bool done;
 
@@ -132,8 +116,6 @@ namespace UnityEngine
 					continue;
 				}
 				wait = y;
-				if (y is WaitForSeconds)
-					until = Time.time + ((WaitForSeconds)y).seconds;
 				break;
 			}
 		}
@@ -141,8 +123,6 @@ namespace UnityEngine
 		bool Ready
 		{
 			get {
-				if (wait is WaitForSeconds)
-					return Time.time >= until;
 				if (wait is AsyncOperation)
 					return ((AsyncOperation)wait).isDone;
 				if (wait is Coroutine)

@@ -1,14 +1,12 @@
 // Stands in for UnityEngine.Transform: parent and children, Find by path, local and world position,
-// rotation and scale (a plain translate-rotate-scale chain), directions, Translate, Rotate,
-// RotateAround and LookAt. Nothing is rendered; the values are kept consistent.
+// rotation and scale (a plain translate-rotate-scale chain), directions, Translate, RotateAround
+// and LookAt. Nothing is rendered; the values are kept consistent.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World = 0, Self = 1 }
-
 	public class Transform : Component, IEnumerable
 	{
 		internal Transform m_Parent;
@@ -58,33 +56,6 @@ namespace UnityEngine
 			Host.SyncTree(gameObject);
 		}
 
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; !(t is null); t = t.m_Parent)
-				if (ReferenceEquals(t, p))
-					return true;
-			return false;
-		}
-
-		public int GetSiblingIndex() { return m_Parent is null ? 0 : m_Parent.children.IndexOf(this); }
-
-		public void SetSiblingIndex(int index)
-		{
-			if (m_Parent is null)
-				return;
-			m_Parent.children.Remove(this);
-			m_Parent.children.Insert(Math.Max(0, Math.Min(index, m_Parent.children.Count)), this);
-		}
-
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-		public void DetachChildren()
-		{
-			foreach (Transform c in children.ToArray())
-				c.SetParent(null, true);
-		}
-
 		// "a/b/c": each part a direct child by name (inactive ones too); null when a part is absent.
 		public Transform Find(string n)
 		{
@@ -104,8 +75,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-
-		public Transform FindChild(string n) { return Find(n); }
 
 		// ---- world values ----
 		public Vector3 position
@@ -134,7 +103,7 @@ namespace UnityEngine
 			set { localRotation = Quaternion.Euler(value.x, value.y, value.z); }
 		}
 
-		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 
@@ -152,34 +121,9 @@ namespace UnityEngine
 		}
 
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
 		// ---- moving ----
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(Vector3 translation, Space relativeTo) { position = position + (relativeTo == Space.Self ? TransformDirection(translation) : translation); }
-
-		public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-
-		public void Rotate(Vector3 eulers, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulers.x, eulers.y, eulers.z);
-			if (relativeTo == Space.Self)
-				localRotation = localRotation * q;
-			else
-				rotation = q * rotation;
-		}
-
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-
-		public void Rotate(Vector3 axis, float angle, Space relativeTo)
-		{
-			if (relativeTo == Space.Self)
-				localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
-			else
-				rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-		}
+		public void Translate(Vector3 translation) { position = position + TransformDirection(translation); }
 
 		// The old form: a turn in place about a world axis.
 		public void RotateAround(Vector3 axis, float angle) { rotation = Quaternion.AngleAxis(angle, axis) * rotation; }
@@ -191,14 +135,11 @@ namespace UnityEngine
 			rotation = q * rotation;
 		}
 
-		public void LookAt(Transform target) { if (target != null) LookAt(target.position, Vector3.up); }
-		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
-
-		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+		public void LookAt(Vector3 worldPosition)
 		{
 			Vector3 d = worldPosition - position;
 			if (d.sqrMagnitude > 1e-12f)
-				rotation = Quaternion.LookRotation(d, worldUp);
+				rotation = Quaternion.LookRotation(d, Vector3.up);
 		}
 
 		static Vector3 Div(Vector3 a, Vector3 b) { return new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z); }

@@ -74,7 +74,7 @@ namespace UnityEngine
 				if (target == null)
 					Debug.LogWarning("UnitySendMessage: no object to receive ReceiveFromAndroid(" + msg + ")");
 				else
-					Host.Send(target.m_GameObject, "ReceiveFromAndroid", msg, SendMessageOptions.DontRequireReceiver, 0);
+					Host.Send(target.m_GameObject, "ReceiveFromAndroid", msg, SendMessageOptions.DontRequireReceiver, false);
 			}
 		}
 
