@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.PlayerPrefs: a key-value file (UnityPlayerPrefs.txt) in the folder named
-// by the environment variable GAME_SAVE_DIR, else LocalApplicationData/SniperGame. Read at first
+// by the environment variable GAME_SAVE_DIR, else LocalApplicationData/SniperShooter. Read at first
 // use, written by Save. Reload() (an extra for the host and tests) drops the in-memory copy so the
 // next read loads the file again, as a restarted game would.
 using System;
@@ -18,7 +18,7 @@ namespace UnityEngine
 			get {
 				string dir = Environment.GetEnvironmentVariable("GAME_SAVE_DIR");
 				if (string.IsNullOrEmpty(dir))
-					dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SniperGame");
+					dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SniperShooter");
 				return Path.Combine(dir, "UnityPlayerPrefs.txt");
 			}
 		}
