@@ -52,6 +52,13 @@ public static class Build
 			Button(root, parentPath == "" ? n : parentPath + "/" + n);
 	}
 
+	// A handler in the button's onClick list (NGUI's EventDelegate): each click calls target.method.
+	public static GameObject OnClick(GameObject button, MonoBehaviour target, string method)
+	{
+		Add<UIButton>(button, "").onClick.Add(new EventDelegate(target, method));
+		return button;
+	}
+
 	// A prefab: built like a scene object, then kept out of the scene as an asset.
 	public static GameObject Prefab(string name, params Type[] comps)
 	{

@@ -1,0 +1,111 @@
+// The start: plays Unity's part. Loads the menu scene, then reads commands (one a line) and prints
+// the screen after each: a button's name clicks it, "back" presses Escape, "wait N" runs N seconds,
+// "hit [head]" shoots the first gangster, "quit" (or the end of input) ends.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program
+{
+	const float clickTime = 0.5f;
+
+	public static void Main(string[] args)
+	{
+		Boot(Array.IndexOf(args, "fps1") >= 0);
+		Console.WriteLine(Screen());
+		string line;
+		while ((line = Console.ReadLine()) != null && line.Trim() != "quit") {
+			if (line.Trim() == "")
+				continue;
+			Console.WriteLine("> " + line.Trim());
+			Console.WriteLine(Run(line));
+		}
+	}
+
+	// Registers the scenes, loads the menu scene and runs frames until the menu shows.
+	public static void Boot(bool fps1)
+	{
+		Scenes.Register(fps1);
+		Host.LoadScene("UI2");
+		for (float t = 0; t == 0 || (GameR.gameState != GameState.MENU && t < 10); t += Host.frameTime)
+			Host.Frame();
+	}
+
+	// Runs one command and returns the screen after it.
+	public static string Run(string command)
+	{
+		string[] words = command.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0)
+			return Screen();
+		try {
+			switch (words[0]) {
+			case "back":
+				Host.PressBack();
+				Host.RunSeconds(clickTime);
+				break;
+			case "wait":
+				Host.RunSeconds(words.Length > 1 ? float.Parse(words[1], CultureInfo.InvariantCulture) : 1);
+				break;
+			case "hit":
+				GameObject[] gangsters = GameObject.FindGameObjectsWithTag("Gangsters");
+				if (gangsters.Length == 0)
+					return "no gangster to hit";
+				gangsters[0].SendMessage("ApplyDamage", words.Length > 1 && words[1] == "head");
+				Host.RunSeconds(clickTime);
+				break;
+			default:
+				UIButton button = FindButton(words[0]);
+				if (button == null)
+					return "no such button: " + words[0];
+				button.Click();
+				Host.RunSeconds(clickTime);
+				break;
+			}
+		} catch (Exception e) {
+			return "error: " + e + "\n" + Screen();
+		}
+		return Screen();
+	}
+
+	// The first active button with that name (or, with a '/', whose path ends so).
+	static UIButton FindButton(string name)
+	{
+		foreach (UIButton b in UnityEngine.Object.FindObjectsOfType<UIButton>())
+			if (b.gameObject.activeInHierarchy && (b.name == name || name.Contains("/") && Path(b.transform).EndsWith("/" + name)))
+				return b;
+		return null;
+	}
+
+	static string Path(Transform t)
+	{
+		return t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
+	}
+
+	// The screen: state, coins, the buttons one can click and the text of every active label.
+	public static string Screen()
+	{
+		var lines = new List<string>();
+		lines.Add("state: " + GameR.gameState);
+		lines.Add("coins: " + (PlayerRManager.player != null ? "" + PlayerRManager.player.coins : "-"));
+		var buttons = new List<string>();
+		foreach (UIButton b in UnityEngine.Object.FindObjectsOfType<UIButton>())
+			if (b.gameObject.activeInHierarchy && !buttons.Contains(b.name))
+				buttons.Add(b.name);
+		lines.Add("buttons: " + string.Join(" ", buttons));
+		foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>())
+			if (l.gameObject.activeInHierarchy && !string.IsNullOrEmpty(l.text))
+				lines.Add("  " + Where(l.transform) + ": " + l.text.Replace("\r", "").Replace("\n", " / "));
+		return string.Join("\n", lines);
+	}
+
+	// The label's last three path parts below the root, leaving out the "Panel" holders.
+	static string Where(Transform t)
+	{
+		var parts = new List<string>();
+		for (; t.parent != null && parts.Count < 3; t = t.parent)
+			if (t.name != "Panel")
+				parts.Insert(0, t.name.Replace("(Clone)", ""));
+		return string.Join("/", parts);
+	}
+}

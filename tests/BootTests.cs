@@ -1,0 +1,16 @@
+using Xunit;
+
+public class BootTests
+{
+	[Fact]
+	public void J1_BootShowsTheMainMenuWithTheManagersMade()
+	{
+		TestGame.Boot();
+		Assert.Equal(GameState.MENU, GameR.gameState);
+		Assert.Equal(20, GameR.weaponManager.weapons.Count);
+		Assert.Equal(5, GameR.mapManager.maps.Count);
+		Assert.Equal(7, PlayerRManager.player.curSelectedMainGun);
+		Assert.Equal(0, PlayerRManager.player.curSelectedSubGun);
+		Assert.Contains("MAIN MENU", Program.Screen());
+	}
+}
