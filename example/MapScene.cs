@@ -199,7 +199,10 @@ public static class MapScene
 		ShopZZ shop = B.Add<ShopZZ>(ui, "ShopZZ");
 		shop.shopObj = B.Obj(ui, "ShopZZ/Panel");
 		B.Label(ui, "ShopZZ/Panel/Title", "COINS");
-		B.Buttons(ui, "ShopZZ/Panel", "Close", "coins1w", "coins25w", "coins4w", "coins68w", "coins105w");
+		B.Button(ui, "ShopZZ/Panel/Close");
+		foreach (string item in Enum.GetNames(typeof(PAYITEM)))
+			if (item.StartsWith("coins"))
+				B.Button(ui, "ShopZZ/Panel/" + item);
 
 		GetMsg msg = B.Add<GetMsg>(ui, "GetMsg");
 		msg.getMsgObj = B.Obj(ui, "GetMsg/Panel");

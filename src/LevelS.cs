@@ -1,11 +1,11 @@
 /*
  * Level screen shown after an owned map is picked in the store's map tab. It shows the map's highest
  * unlocked sniper level; Play starts that level through the store's loading path (LoadingToPlay),
- * Back returns to the store's map tab. Other buttons go to the store's handler, as RecommendUI does.
+ * Recommend opens the recommend screen (its Back returns here), Back returns to the store's map tab. Other buttons go to the store's handler, as RecommendUI does.
  */
 using UnityEngine;
 
-// Scene sets: levelObj (the level panel, not under the store's map tab), level (UILabel for the level); buttons: Play, Back (others go to Store.StoreBtnResponse).
+// Scene sets: levelObj (the level panel, not under the store's map tab), level (UILabel for the level); buttons: Play, Recommend (the recommend screen, which nothing else opens), Back (others go to Store.StoreBtnResponse).
 public class LevelS : MonoBehaviour {
 	public static LevelS levelScript;
 	public GameObject levelObj;
@@ -40,6 +40,10 @@ public class LevelS : MonoBehaviour {
 				GangsterManagerS.curSelectLevel = curLevel;
 				GameR.nextSceneName = "map" + GameR.mapManager.curMapIndex;
 				LoadingToPlay.loadingToPlay.Show(true);
+				break;
+			case "Recommend":
+				ShowLevelS(false);
+				RecommendUI.recommendUIScript.Show(true);
 				break;
 			case "Back":
 				ShowLevelS(false);
