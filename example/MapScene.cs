@@ -264,6 +264,7 @@ public static class MapScene
 		GameObject e = B.Prefab(name, typeof(CharacterController), typeof(NavMeshAgent), typeof(Animation), typeof(AudioSource));
 		e.tag = "Gangsters";
 		GangsterS g = e.AddComponent<GangsterS>();
+		e.AddComponent<GangsterAnimS>();
 		g.fireEffect = B.Obj(e, "FireEffect", typeof(ParticleSystem));
 		g.ak47Obj = B.Obj(e, "AK47");
 		g.ak47ShootPos = B.Obj(e, "AK47/ShootPos").transform;

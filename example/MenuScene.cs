@@ -44,7 +44,9 @@ public static class MenuScene
 		ShowMessage msg = B.Add<ShowMessage>(ui, "Message");
 		msg.msgPanel = Panel(msg);
 		msg.guiText = B.Label(msg.msgPanel, "Text");
-		msg.ta = new TweenAlpha[] { msg.msgPanel.AddComponent<TweenAlpha>() };
+		TweenAlpha fade = msg.guiText.gameObject.AddComponent<TweenAlpha>();
+		fade.from = 0;
+		msg.ta = new TweenAlpha[] { fade };
 
 		GetMsg get = B.Add<GetMsg>(ui, "GetMsg");
 		get.getMsgObj = Panel(get, "YOU GOT", "OK", "Close");

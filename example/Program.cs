@@ -8,6 +8,8 @@ using UnityEngine;
 
 public static class Program
 {
+	// seconds of frames run after a click or a shot (a screen that opens later, as the pause screen
+	// after its ad, needs a "wait")
 	const float clickTime = 0.5f;
 
 	public static void Main(string[] args)
@@ -82,7 +84,8 @@ public static class Program
 		return t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 	}
 
-	// The screen: state, coins, the buttons one can click and the text of every active label.
+	// The screen: state, coins, the buttons one can click and the text of every active label
+	// (a faded-out one, alpha 0, is not seen).
 	public static string Screen()
 	{
 		var lines = new List<string>();
@@ -94,7 +97,7 @@ public static class Program
 				buttons.Add(b.name);
 		lines.Add("buttons: " + string.Join(" ", buttons));
 		foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>())
-			if (l.gameObject.activeInHierarchy && !string.IsNullOrEmpty(l.text))
+			if (l.gameObject.activeInHierarchy && l.alpha > 0 && !string.IsNullOrEmpty(l.text))
 				lines.Add("  " + Where(l.transform) + ": " + l.text.Replace("\r", "").Replace("\n", " / "));
 		return string.Join("\n", lines);
 	}

@@ -86,7 +86,7 @@ namespace UnityEngine
 
 			Component[] snap = comps.ToArray();
 			foreach (Component c in snap)
-				if (c.enabledState && !c.started && !c.destroyed)
+				if (c.enabledState && !c.started && !c.destroyed && !Doomed(c))
 					RunStart(c);
 			if (Time.timeScale > 0)
 				Phase(snap, "FixedUpdate");
@@ -205,6 +205,17 @@ namespace UnityEngine
 				SyncTree(t.m_GameObject);
 		}
 
+		// Destroyed before its first frame (as in Awake): Unity never starts it.
+		static bool Doomed(Component c)
+		{
+			foreach (var d in doomed)
+				if (d.Value <= Time.time)
+					for (Transform t = c.transform; t != null; t = t.parent)
+						if (ReferenceEquals(d.Key, c) || ReferenceEquals(d.Key, t.gameObject))
+							return true;
+			return false;
+		}
+
 		static void RunStart(Component c)
 		{
 			c.started = true;
@@ -225,6 +236,8 @@ namespace UnityEngine
 				if (m == null)
 					continue;
 				if (!c.started) {
+					if (Doomed(c))
+						continue;
 					RunStart(c);
 					if (!c.enabledState || c.destroyed)
 						continue;
