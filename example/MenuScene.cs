@@ -289,7 +289,7 @@ public static class MenuScene
 	static void Screens(GameObject ui)
 	{
 		LevelS level = B.Add<LevelS>(ui, "LevelS");
-		level.levelObj = Panel(level, "LEVEL", "Play", "Back");
+		level.levelObj = Panel(level, "LEVEL", "Play", "Recommend", "Back");
 		level.level = B.Label(level.levelObj, "Level");
 
 		MapDlg mapDlg = B.Add<MapDlg>(ui, "MapDlg");

@@ -23,6 +23,7 @@ public class GameSoundResR : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		gameSoundRes=this;
+		GameR.gameSoundRes=this;
 
 		commonAudio=gameObject.AddComponent<AudioSource>();
 		commonAudio.loop=false;

@@ -79,7 +79,7 @@ public class MapR : Object {
 	}
     public int HasWatchedAdCount { set{this.hasWatchedAdCount=value;
             PlayerPrefs.SetInt(MapHasWatchedAdCount+spriteName, value);
-        
+            PlayerPrefs.Flush();
         }get{return this.hasWatchedAdCount;}}
 
     public void initMap()

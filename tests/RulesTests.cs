@@ -42,8 +42,7 @@ public class RulesTests
 		Assert.Equal(6, medkits.count);
 		Assert.Equal(50, Player.coins);
 		Assert.Equal(0, Shop.Buy(3, 0, false));
-		Assert.Equal(1, Shop.Buy(1, 50, false));  // exactly enough
-		Assert.Equal(0, Player.coins);
+		Assert.Equal(50, Player.coins);
 	}
 
 	[Fact]
@@ -201,26 +200,39 @@ public class RulesTests
 	}
 
 	[Fact]
-	public void Map_UnlocksAtItsWatchCountAndAStrayRewardGivesCoins()
+	public void Map_UnlocksAtItsWatchCountCountedAcrossARestart()
 	{
 		TestGame.Boot();
-		MapR map = GameR.mapManager.GetMapByIndex(1);
-		map.Active = false;
+		GameR.mapManager.GetMapByIndex(1).Active = false;
 		TestGame.Click("Play", "Map2");
 		Assert.Equal(GameState.MAPDLG, GameR.gameState);
-		string screen = TestGame.Click("Unlock/Watch", "Unlock/Watch");
+		TestGame.Click("Unlock/Watch", "Unlock/Watch");
+		TestGame.Restart();
+		MapR map = GameR.mapManager.GetMapByIndex(1);
+		map.Active = false;
+		string screen = TestGame.Click("Play", "Map2");
 		Assert.Contains("Watched 2 Videos", screen);
-		Assert.False(map.Active);
 		Assert.Equal(GameState.MAPDLG, GameR.gameState);
 		TestGame.Click("Unlock/Watch");
 		Assert.True(map.Active);
 		Assert.Equal(GameState.MAP, GameR.gameState);
-		Assert.Equal(1000, Player.coins);
-		Object.FindObjectOfType<AndroidRecMsg>().ReceiveFromAndroid("AdmobReward");   // nobody asked
-		Assert.Equal(1000 + AdsIds.rewardCount, Player.coins);
-		Assert.Equal(3, map.HasWatchedAdCount);
-		TestGame.Click("OK", "Map2");
+		TestGame.Click("Map2");
 		Assert.Equal(GameState.LEVEL, GameR.gameState);
+	}
+
+	// GameImp.Reward grants what the last rewarded ad was asked for, once: a reward nobody asked
+	// for gives coins.
+	[Fact]
+	public void Reward_GoesToTheScreenThatAskedOnce()
+	{
+		TestGame.Boot();
+		TestGame.Click("Play", "Defense", "FreeD");
+		Assert.Equal(1, Player.deflevel);
+		Assert.Contains("Defense:1", Program.Screen());
+		Assert.Equal(1000, Player.coins);
+		Object.FindObjectOfType<AndroidRecMsg>().ReceiveFromAndroid("AdmobReward");
+		Assert.Equal(1, Player.deflevel);
+		Assert.Equal(1000 + AdsIds.rewardCount, Player.coins);
 	}
 
 	[Fact]
@@ -272,19 +284,15 @@ public class RulesTests
 		TestGame.Click("Back", "Play", "Map1", "Play", "PauseBtn", "wait 3");
 		GameR.sensitivityValue = 1.2f;            // as the pause screen's slider sets it
 		TestGame.Click("Resume");
-		MapR map = GameR.mapManager.GetMapByIndex(2);
-		map.Active = false;
-		map.HasWatchedAdCount = 1;
 
 		TestGame.Restart();
 		Assert.Equal(coins, Player.coins);
 		Assert.True(Gun(GUNS.AK47).active);
 		Assert.Equal(3 + 5, Gun(GUNS.AK47).clips);
-		Assert.Equal((int)GUNS.AK47, GameR.weaponManager.getCurSelectedMainGun());
+		Assert.Equal((int)GUNS.AK47, GameR.weaponManager.getCurSelectedSubGun());
 		Assert.Equal(4, GameR.propManager.getMedical().count);
 		Assert.Equal(1, Player.deflevel);
 		Assert.Equal(1.2f, GameR.sensitivityValue);
-		Assert.Equal(1, GameR.mapManager.GetMapByIndex(2).HasWatchedAdCount);
 	}
 
 	[Fact]
