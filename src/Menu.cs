@@ -101,7 +101,7 @@ public class Menu : MonoBehaviour {
 			Store.storeScript.ShowStore(true, GameState.SET);			
 			break;			
 		case "Exit":
-			DelayOpenExitDialog2();
+			DelayOpenExitDialog();
 			break;
 		case "More":
 			GameManager.MoreGame(ShowMoreGames);

@@ -94,7 +94,7 @@ public class RulesTests
 		}
 		int Best() => GameR.modeManager.getStars(GameMode.BreakBomb, 0, 1);
 
-		Assert.Equal(2, Stars(true, 6, 10));
+		Assert.Equal(2, Stars(true, 7, 10));      // 0.7 is not above 0.7
 		Assert.Equal(2, Best());
 		Assert.Equal(3, Stars(true, 8, 10));
 		Assert.Equal(3, Best());
@@ -132,12 +132,14 @@ public class RulesTests
 		TestGame.Boot();
 		TestGame.Click("Play", "Map1", "Play");
 		GameObject player = GameObject.FindWithTag("Player");
-		player.SendMessage("ApplyDamage", 30f);
-		Assert.Equal(70, Player.blood);
-		Player.setDefLevel(5);
-		player.SendMessage("ApplyDamage", 30f);
-		Assert.InRange(Player.blood, 41, 69);
 		int blood = Player.blood;
+		player.SendMessage("ApplyDamage", 30f);
+		Assert.Equal(blood - 30, Player.blood);
+		Player.setDefLevel(5);                    // as the store's Upgrade sets it
+		blood = Player.blood;
+		player.SendMessage("ApplyDamage", 30f);
+		Assert.InRange(Player.blood, blood - 29, blood - 1);
+		blood = Player.blood;
 		player.SendMessage("ApplyDamage", 0.5f);
 		Assert.Equal(blood - 1, Player.blood);
 	}
@@ -176,7 +178,7 @@ public class RulesTests
 	}
 
 	[Fact]
-	public void Ads_ResumeAdOnAReturnButNotAfterAnAdNorWithinTwoSeconds()
+	public void Ads_ResumeAdOnAReturnButNotAfterAnAdARateVisitNorWithinTwoSeconds()
 	{
 		TestGame.Boot();
 		Host.RunSeconds(3);
@@ -189,13 +191,18 @@ public class RulesTests
 		}
 		LeaveAndReturn();
 		Assert.Equal(1, Interstitials());
-		TestGame.Click("GetFreeCoins");           // a rewarded video: the app leaves for it
+		TestGame.Click("GetFreeCoins", "OK");     // a rewarded video: the app leaves for it
+		LeaveAndReturn();
+		Assert.Equal(1, Interstitials());
+		TestGame.Click("Rate");                   // the store page: the app leaves for it
 		LeaveAndReturn();
 		Assert.Equal(1, Interstitials());
 		LeaveAndReturn();                         // the next return shows one again
 		Assert.Equal(2, Interstitials());
-		Host.Pause(true);
-		Host.Pause(false);                        // within 2 s of the last ad
+		Host.Pause(true);                         // that ad's own return
+		Host.Pause(false);
+		Host.Pause(true);                         // and another within 2 s of it
+		Host.Pause(false);
 		Assert.Equal(2, Interstitials());
 	}
 
