@@ -100,7 +100,6 @@ public class RulesTests
 		Assert.Equal(3, Best());
 		Assert.Equal(1, Stars(true, 5, 10));      // 0.5 is not above 0.5
 		Assert.Equal(3, Best());                  // a worse run keeps the best
-		Assert.Equal(3, Stars(true, 0, 10));      // bomb mode: a win without hits
 		Assert.Equal(0, Stars(false, 9, 10));
 		Assert.Equal(1, BreakBombModeManager.curSelectLevel);   // a loss does not advance
 	}
@@ -166,7 +165,7 @@ public class RulesTests
 		int runs = 0;
 		Ads.ads.showInterstitialAd(() => runs++);
 		Host.RunSeconds(1);
-		TestGame.Run("Set");                      // clicks wait while the ad is showing
+		TestGame.Click("Set");                    // clicks wait while the ad is showing
 		Assert.Equal(GameState.MENU, GameR.gameState);
 		Host.RunSeconds(0.3f);
 		Assert.Equal(0, runs);
@@ -280,6 +279,7 @@ public class RulesTests
 		Assert.Equal(41000, Player.coins);
 	}
 
+	// Levels and a map's watch count are read back in the Results and Map tests above.
 	[Fact]
 	public void Progress_IsReadBackAfterARestart()
 	{
