@@ -53,17 +53,11 @@ public class UISprite : UIBasicSprite
 public class UIAtlas : MonoBehaviour
 {
 	// Every name gives a blank sprite of one fixed size.
-	public UISpriteData GetSprite(string name)
-	{
-		UISpriteData d = new UISpriteData();
-		d.name = name;
-		return d;
-	}
+	public UISpriteData GetSprite(string name) { return new UISpriteData(); }
 }
 
 public class UISpriteData
 {
-	public string name = "Sprite";
 	public int width = 100;
 	public int height = 100;
 }

@@ -94,21 +94,14 @@ namespace PreviewLabs
 		}
 
 		public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
-		public static void DeleteKey(string key) { Prefs.Remove(key); }
-		public static void DeleteAll() { Prefs.Clear(); }
 
 		public static int GetInt(string key) { return Get(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-		public static float GetFloat(string key) { return Get(key, 0f); }
 		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
-		public static string GetString(string key) { return Get(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
-		public static bool GetBool(string key) { return Get(key, false); }
 		public static bool GetBool(string key, bool defaultValue) { return Get(key, defaultValue); }
 
 		public static void SetInt(string key, int value) { Prefs[key] = value; }
 		public static void SetFloat(string key, float value) { Prefs[key] = value; }
-		public static void SetString(string key, string value) { Prefs[key] = value ?? ""; }
 		public static void SetBool(string key, bool value) { Prefs[key] = value; }
 	}
 }

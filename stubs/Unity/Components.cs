@@ -56,7 +56,6 @@ namespace UnityEngine
 
 	public sealed class AnimationState
 	{
-		public string name;
 		public AnimationClip clip;
 		public float speed = 1f;
 		public WrapMode wrapMode;
@@ -88,7 +87,7 @@ namespace UnityEngine
 					states = new Dictionary<string, AnimationState>();
 				AnimationState s;
 				if (!states.TryGetValue(name, out s)) {
-					s = new AnimationState { name = name, clip = new AnimationClip { name = name } };
+					s = new AnimationState { clip = new AnimationClip { name = name } };
 					states[name] = s;
 				}
 				return s;
@@ -129,9 +128,7 @@ namespace UnityEngine
 
 	public sealed class ParticleSystem : Component
 	{
-		[NonSerialized] bool playing;
-		public bool isPlaying { get { return playing; } }
-		public void Play() { playing = true; }
+		public void Play() { }
 	}
 
 	public class Texture : Object { }
@@ -143,7 +140,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		[NonSerialized] Material instance;
 
 		// As in Unity, this renderer's own material, made at first use.

@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.GameObject: name, tag, active state (self and in hierarchy), its
-// components (Add/Get), messages, and Find/FindWithTag over the active scene objects.
+// components (Add/Get), messages, and FindWithTag over the active scene objects.
 using System;
 using System.Collections.Generic;
 
@@ -13,20 +13,12 @@ namespace UnityEngine
 		public int layer;
 		readonly Transform m_Transform;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
 			Host.objects.Add(this);
 			m_Transform = new Transform();
 			Attach(m_Transform);
-		}
-
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components)
-				AddComponent(t);
 		}
 
 		public Transform transform { get { return m_Transform; } }
@@ -45,7 +37,7 @@ namespace UnityEngine
 		}
 
 		internal bool IsAsset { get { return m_Transform.root.m_GameObject.asset; } }
-		// In the scene, active, not destroyed: what Find/FindWithTag/FindObjectOfType see.
+		// In the scene, active, not destroyed: what FindWithTag/FindObjectOfType see.
 		internal bool Live { get { return !destroyed && !dying && !IsAsset && activeInHierarchy; } }
 
 		public void SetActive(bool value)
@@ -73,7 +65,6 @@ namespace UnityEngine
 		internal void Attach(Component c)
 		{
 			c.m_GameObject = this;
-			c.seq = ++Host.seq;
 			components.Add(c);
 			Host.comps.Add(c);
 		}
@@ -143,29 +134,8 @@ namespace UnityEngine
 		public void SendMessageUpwards(string methodName) { Host.Send(this, methodName, null, SendMessageOptions.RequireReceiver, true); }
 		public void SendMessageUpwards(string methodName, object value) { Host.Send(this, methodName, value, SendMessageOptions.RequireReceiver, true); }
 		public void SendMessageUpwards(string methodName, SendMessageOptions options) { Host.Send(this, methodName, null, options, true); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { Host.Send(this, methodName, value, options, true); }
 
 		// ---- finding ----
-		public static GameObject Find(string name)
-		{
-			string[] path = name.Split('/');
-			foreach (GameObject go in Host.objects.ToArray())
-				if (go.Live && Matches(go.m_Transform, path))
-					return go;
-			return null;
-		}
-
-		// The object's name is the last part of the path, its parents' names the parts before it;
-		// a leading '/' asks for a root.
-		static bool Matches(Transform t, string[] path)
-		{
-			bool rooted = path[0] == "";
-			for (int i = path.Length - 1; i >= (rooted ? 1 : 0); i--, t = t.m_Parent)
-				if (t is null || t.m_GameObject.name != path[i])
-					return false;
-			return !rooted || t is null;
-		}
-
 		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 
 		public static GameObject FindGameObjectWithTag(string tag)

@@ -26,7 +26,6 @@ namespace UnityEngine
 		internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
 		internal static string pendingLoad;
 		internal static int building;
-		internal static long seq;
 		internal static bool backDown, backPending;
 		internal static Scene scene = new Scene("", -1);
 

@@ -1,6 +1,6 @@
 // Stands in for small UnityEngine statics and enums: Debug (to Host.log), Input (only the back key,
 // pressed by Host.PressBack), Screen, SleepTimeout, RenderSettings, Physics (no colliders: casts hit
-// nothing), RaycastHit, HideInInspector, SerializeField and the enums the scripts name.
+// nothing), RaycastHit, HideInInspector and the enums the scripts name.
 using System;
 
 namespace UnityEngine
@@ -14,7 +14,7 @@ namespace UnityEngine
 		public static void LogError(object message) { Host.Write("Error: " + Text(message)); }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public class Input
 	{
@@ -40,7 +40,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; set; }
-		public Vector3 point { get; set; }
 	}
 
 	public class Physics
@@ -53,12 +52,9 @@ namespace UnityEngine
 	}
 
 	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum AudioRolloffMode { Logarithmic = 0, Linear = 1, Custom = 2 }
+	public enum WrapMode { Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum AudioRolloffMode { Logarithmic = 0, Linear = 1 }
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute { }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
 }

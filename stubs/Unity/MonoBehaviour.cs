@@ -13,7 +13,6 @@ namespace UnityEngine
 
 		// ---- Invoke ----
 		public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Invocation(this, methodName, Time.time + time)); }
-		public void CancelInvoke() { CancelInvoke(null); }
 
 		public void CancelInvoke(string methodName)
 		{
@@ -48,33 +47,6 @@ namespace UnityEngine
 			Host.coroutines.Add(co);
 			co.Step();
 			return co;
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine co in Host.coroutines)
-				if (ReferenceEquals(co.owner, this) && ReferenceEquals(co.routine, routine))
-					co.done = true;
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (routine != null && ReferenceEquals(routine.owner, this))
-				routine.done = true;
-		}
-
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine co in Host.coroutines)
-				if (ReferenceEquals(co.owner, this) && co.method == methodName)
-					co.done = true;
-		}
-
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine co in Host.coroutines)
-				if (ReferenceEquals(co.owner, this))
-					co.done = true;
 		}
 	}
 }

@@ -14,8 +14,6 @@ namespace UnityEngine.AI
 
 		public Vector3 destination { get { return hasPath ? m_Destination : transform.position; } set { SetDestination(value); } }
 
-		public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, m_Destination) : 0f; } }
-
 		public bool SetDestination(Vector3 target)
 		{
 			m_Destination = target;

@@ -74,8 +74,7 @@ namespace UnityEngine
 
 	public enum RuntimePlatform
 	{
-		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8,
-		Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17
+		WindowsEditor = 7, Android = 11
 	}
 
 	public class Application
@@ -83,7 +82,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static int loadedLevel { get { return SceneManager.GetActiveScene().buildIndex; } }
 		public static void LoadLevel(int index) { SceneManager.LoadScene(index); }
-		public static void LoadLevel(string name) { SceneManager.LoadScene(name); }
 		public static AsyncOperation LoadLevelAsync(string levelName) { return SceneManager.LoadSceneAsync(levelName); }
 
 		public static void Quit() { Host.Write("Application.Quit()"); }

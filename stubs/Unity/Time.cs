@@ -71,7 +71,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly IEnumerator routine;
 		internal readonly string method;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		object wait;
@@ -81,7 +80,6 @@ namespace UnityEngine
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string method)
 		{
 			this.owner = owner;
-			this.routine = routine;
 			this.method = method;
 			stack.Push(routine);
 		}

@@ -5,21 +5,17 @@
 // after as a device does: "AdmobFullOpened" / "AdmobReward" go to ReceiveFromAndroid(string) on the
 // first active object that has it (UnitySendMessage). Billing answers unpaid (nothing is sent back);
 // AdMobEUConsent.isLocationInEea is false; AdsId.privacyPolicyUrl is the game's policy address.
-using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		public static List<string> calls = new List<string>();
 		static readonly List<string> pending = new List<string>();
 		protected readonly string className;
 
 		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
-
-		public void Dispose() { }
 
 		string Record(string name, object[] args)
 		{
