@@ -330,8 +330,12 @@ public static class MenuScene
 		guide.guideMenuObj = Panel(guide, "GUIDE");
 		string[] steps = { "guide1/Defense", "guide2/BuyM", "guide2/Upgrade", "guide3/Weapon", "guide4/LW8",
 			"guide4/BuyClipsButton", "guide5/TabMap", "guide6/Map1", "guide7/Play" };
-		foreach (string step in steps)
-			Inactive(B.Button(guide.guideMenuObj, step).transform.parent.gameObject);
+		foreach (string step in steps) {   // guides 2 and 4 show their two steps one at a time
+			GameObject b = B.Button(guide.guideMenuObj, step);
+			B.Label(b, "Hint", "TAP HERE");
+			b.SetActive(!step.StartsWith("guide2") && !step.StartsWith("guide4"));
+			Inactive(b.transform.parent.gameObject);
+		}
 
 		LoadingToPlay toPlay = B.Add<LoadingToPlay>(ui, "LoadingToPlay");
 		toPlay.go = Panel(toPlay, "LOADING");

@@ -196,5 +196,7 @@ public class GameImp : GameInterface {
 			CommonUI.commonUIScript.UpdateCommon();
 		if (PlayUI.playUIScript)
 			PlayUI.playUIScript.updatePlayData();
+		if (StoreFps1.storeScript)
+			StoreFps1.storeScript.coins.text = "" + PlayerRManager.player.coins;
 	}
 }

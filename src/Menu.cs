@@ -89,6 +89,8 @@ public class Menu : MonoBehaviour {
 		switch(BtnClick.btnname) {
 		case "Play":				
 			ShowStore();			
+			if (!GuideMenu.guideMenuScript.GuidedMenu)
+				GuideMenu.guideMenuScript.Show(true, 1);
 			break;
 		case "Rate":
 			GameManager.RateGame();
@@ -101,7 +103,7 @@ public class Menu : MonoBehaviour {
 			Store.storeScript.ShowStore(true, GameState.SET);			
 			break;			
 		case "Exit":
-			DelayOpenExitDialog();
+			DelayOpenExitDialog2();
 			break;
 		case "More":
 			GameManager.MoreGame(ShowMoreGames);

@@ -69,6 +69,7 @@ public class MenuFps1 : MonoBehaviour {
 
     public void DelayOpenExitDialog()
     {
+        ExitFps1.exitScript.ShowExit();
     }
 
     public void ShowMenu()

@@ -252,6 +252,7 @@ public class OverUI : MonoBehaviour {
     /// </summary>
     public void ShowOverPanel() {
         qOver.SetActive(true);
+        wpRecommend2.Show(true, GUNS.NULL);
         ShowRateDelay();
     }
     /// <summary>

@@ -76,6 +76,13 @@ public class WeaponUI : MonoBehaviour {
 		 else if (btnName.Equals("UnLockGold"))
          {
 		     WeaponR curWp=GameR.weaponManager.GetWeapon(wpArray[curSelectedGun]);
+			 if(curWp.price==0){
+				GameManager.OpenPay((""+(GUNS)wpArray[curSelectedGun]).ToLower(),null,false);
+			 }else if(Shop.Buy(1,curWp.price)>0){
+				curWp.setActive(true);
+				GameR.weaponManager.EquipeGun(wpArray[curSelectedGun]);
+				UnlockWeaponSuccess();
+			 }
          }
 		  else if (btnName.Equals("Upgrade"))
          {

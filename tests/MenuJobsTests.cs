@@ -31,9 +31,12 @@ public class MenuJobsTests
 		Assert.Contains("GetMsg/Count: x" + AdsIds.rewardCount, screen);
 		TestGame.Click("OK", "MoreGun");
 		Assert.Equal(GameState.WPRECOMMEND, GameR.gameState);
-		TestGame.Click("Close", "Rate", "Share", "More", "Private", "Game1", "Exit");
-		Called("RateGame()", "ShareOther()", "showAdsLc()", "OpenDownload(com.racing.traffic.moto.d)", "showAdsExitLc()");
+		TestGame.Click("Close", "Rate", "Share", "More", "Private", "Game1");
+		Called("RateGame()", "ShareOther()", "showAdsLc()", "OpenDownload(com.racing.traffic.moto.d)");
 		Assert.Contains("Application.OpenURL(" + AdsIds.privacyPolicyUrl + ")", Host.log);
+		AndroidJavaObject.calls.Clear();
+		TestGame.Click("Exit");                   // the SDK's exit screen, no interstitial first
+		Assert.Equal(new[] { "lc.lcsdk.AdsManager.showAdsExitLc()" }, AndroidJavaObject.calls.FindAll(c => c.Contains(".show")));
 		Assert.Equal(GameState.MENU, GameR.gameState);
 	}
 
@@ -190,9 +193,9 @@ public class MenuJobsTests
 	[Fact]
 	public void J11_MenuTutorialWalksThroughTheStoreToPlay()
 	{
-		TestGame.Boot();
-		TestGame.Click("Play");
-		GuideMenu.guideMenuScript.Show(true, 1);  // nothing in the game opens it
+		TestGame.Boot(tutorial: true);
+		TestGame.Click("Play");                   // a new player's first Play
+		Assert.Equal(GameState.GUIDEMENU, GameR.gameState);
 		TestGame.Click("guide1/Defense", "guide2/BuyM", "guide2/Upgrade", "guide3/Weapon", "guide4/LW8",
 			"guide4/BuyClipsButton", "guide5/TabMap", "guide6/Map1");
 		Assert.Equal(3, GameR.propManager.getMedical().count);
@@ -201,7 +204,9 @@ public class MenuJobsTests
 		Assert.Equal(1000, Player.coins);         // the tutorial pays for its steps
 		TestGame.Click("guide7/Play");
 		Assert.Equal("map1", SceneManager.GetActiveScene().name);
-		Assert.True(PreviewLabs.PlayerPrefs.GetBool(GuideMenu.GuidedMenuStr, false));
+		TestGame.Restart();
+		TestGame.Click("Play");                   // shown once
+		Assert.Equal(GameState.MAP, GameR.gameState);
 	}
 
 	[Fact]
@@ -210,8 +215,7 @@ public class MenuJobsTests
 		TestGame.Boot();
 		AndroidJavaObject.calls.Clear();
 		TestGame.Run("back");
-		Assert.Equal(new[] { "lc.lcsdk.AdsManager.showInterstitialAdOnly()", "lc.lcsdk.AdsManager.showAdsExitLc()" },
-			AndroidJavaObject.calls.FindAll(c => c.Contains(".show")));
+		Assert.Equal(new[] { "lc.lcsdk.AdsManager.showAdsExitLc()" }, AndroidJavaObject.calls.FindAll(c => c.Contains(".show")));
 		Assert.Equal(GameState.MENU, GameR.gameState);
 		TestGame.Click("Play", "Weapon", "back");
 		Assert.Equal(GameState.MENU, GameR.gameState);
@@ -226,6 +230,16 @@ public class MenuJobsTests
 		Assert.Equal(GameState.MENU, GameR.gameState);
 		Show();
 		TestGame.Click("Exit");
+		Assert.Contains("Application.Quit()", Host.log);
+
+		TestGame.Boot(fps1: true);                 // the Fps1 menu's ExitBtn: its interstitial, then the dialog
+		Assert.Contains("ExitFps1/Title: EXIT?", TestGame.Click("ExitBtn"));
+		Assert.Equal(GameState.EXIT, GameR.gameState);
+		TestGame.Click("Rate", "Close");
+		Assert.Contains("lc.lcsdk.AdsManager.RateGame()", AndroidJavaObject.calls);
+		Assert.Equal(GameState.MENU, GameR.gameState);
+		Assert.Contains("MenuFps1/Title: MAIN MENU", Program.Screen());
+		TestGame.Click("ExitBtn", "Exit");
 		Assert.Contains("Application.Quit()", Host.log);
 
 		static string Show()

@@ -26,6 +26,7 @@ public class OtherJobsTests
 		Assert.Equal(2000, Player.coins);
 		Assert.Contains("WeaponTab/Equiped: EQUIPPED", screen);
 		Assert.Contains("Tabs/Coins: 2000", screen);
+		Assert.Contains("Tabs/Coins: " + (2000 + AdsIds.rewardCount), TestGame.Click("FreeCoinsBtn", "OK"));
 		TestGame.Click("LevelBtn", "mission01", "02BreakBombBtn", "Level2", "Level5");   // 5 is locked
 		Assert.Equal(2, BreakBombModeManager.curSelectLevel);
 		screen = TestGame.Click("PlayBtn");
@@ -50,6 +51,14 @@ public class OtherJobsTests
 		Assert.Same(GameR.propManager.getArmor(0), GameR.propManager.getCurSelectedArmor());
 		Assert.Contains("Items/Frame0/equip: Equiped", screen);
 		Assert.Contains("Items/Frame1/equip: Equip\n", screen);
+		TestGame.Click("1Weapon", "Weapon2", "UnLockGold");   // the AK47, 3000 coins
+		Assert.Equal(GameState.NOCOINS, GameR.gameState);
+		Player.setCoins(3500);
+		screen = TestGame.Click("Close", "UnLockGold");
+		Assert.True(Gun(GUNS.AK47).active);
+		Assert.True(GameR.weaponManager.CheckCurGunEquiped((int)GUNS.AK47));
+		Assert.Equal(500, Player.coins);
+		Assert.Contains("Weapons/Equiped: EQUIPPED", screen);
 	}
 
 	[Fact]

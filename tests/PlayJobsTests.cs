@@ -72,7 +72,13 @@ public class PlayJobsTests
 		screen = TestGame.Click("GetFreeCoins");     // x5 the reward by ad
 		Assert.Equal(coins + 5 * GameManagerR.rewardCoins, Player.coins);
 		Assert.Contains("GetMsg/Count: x" + 5 * GameManagerR.rewardCoins, screen);
-		TestGame.Click("OK", "NextLevelBtn");
+		TestGame.Click("OK");
+		string gun = GameR.weaponManager.GetWeapon((int)OverUI.overUIScript.wpRecommend2.curGun).name;
+		Assert.Contains("WpReco2/front/GunName: " + gun, screen);   // the results' weapon offer
+		screen = TestGame.Click("WpReco");
+		Assert.Equal(GameState.WPRECOMMEND, GameR.gameState);
+		Assert.Contains("WpRecommend/front/GunName: " + gun, screen);
+		TestGame.Click("Close", "NextLevelBtn");
 		Assert.Equal(GameState.GAMEPLAY, GameR.gameState);
 		Assert.Equal(4, Gangsters);                  // level 2: 2 + 2
 	}

@@ -15,12 +15,16 @@ public static class TestGame
 {
 	static List<(FieldInfo field, object value)> statics;
 
-	// A fresh install: a new empty save folder, then the start's boot (menu scene until MENU).
-	public static string Boot(bool fps1 = false)
+	// A fresh install: a new empty save folder, then the start's boot (menu scene until MENU). Unless
+	// the test is about the menu tutorial, the save has it walked, as a returning player's has.
+	public static string Boot(bool fps1 = false, bool tutorial = false)
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "sniper-test-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
 		Environment.SetEnvironmentVariable("GAME_SAVE_DIR", dir);
+		PreviewLabs.PlayerPrefs.Reload();
+		PreviewLabs.PlayerPrefs.SetBool(GuideMenu.GuidedMenuStr, !tutorial);
+		PreviewLabs.PlayerPrefs.Flush();
 		Restart(fps1);
 		return dir;
 	}
