@@ -115,7 +115,7 @@ public static class MapScene
 		PlayUI play = B.Add<PlayUI>(ui, "PlayUI");
 		play.playObj = Panel(ui, "PlayUI/Play");
 		play.rader = B.Obj(ui, "PlayUI/Rader");
-		B.Buttons(ui, "PlayUI/Play", "PauseBtn", "MedicalBtn", "GenageBtn", "ClipCount", "ReloadBtn", "SwitchBtn", "Crouch");
+		B.Buttons(ui, "PlayUI/Play", "FireBtn", "PauseBtn", "MedicalBtn", "GenageBtn", "ClipCount", "ReloadBtn", "SwitchBtn", "Crouch");
 		play.coins = B.Label(ui, "PlayUI/Play/Coins");
 		play.time = B.Label(ui, "PlayUI/Play/Time");
 		play.bullets = B.Label(ui, "PlayUI/Play/Bullets");
@@ -258,13 +258,19 @@ public static class MapScene
 		return go;
 	}
 
-	// an enemy prefab: GangsterS with the parts it looks up (fire effect, the two guns and their muzzles, the textured body)
+	// an enemy prefab: GangsterS with the parts it looks up (fire effect, the two guns and their muzzles, the textured body),
+	// its body collider (the CharacterController) and a head with its own collider
 	static GameObject Enemy(string name)
 	{
 		GameObject e = B.Prefab(name, typeof(CharacterController), typeof(NavMeshAgent), typeof(Animation), typeof(AudioSource));
 		e.tag = "Gangsters";
+		e.GetComponent<CharacterController>().radius = 0.8f;
+		SphereCollider head = B.Add<SphereCollider>(e, "Head");
+		head.radius = 0.25f;
+		head.transform.localPosition = new Vector3(0, 1.7f, 0);
 		GangsterS g = e.AddComponent<GangsterS>();
 		e.AddComponent<GangsterAnimS>();
+		e.AddComponent<DieClips>();
 		g.fireEffect = B.Obj(e, "FireEffect", typeof(ParticleSystem));
 		g.ak47Obj = B.Obj(e, "AK47");
 		g.ak47ShootPos = B.Obj(e, "AK47/ShootPos").transform;
@@ -278,5 +284,16 @@ public static class MapScene
 	static GameObject WeaponModel((string name, Type anim, Type sound) w)
 	{
 		return B.Prefab(w.name, typeof(Animation), w.sound, w.anim);
+	}
+}
+
+// The gangster model's die clips (art the scene would hold): the body falls, so its head lies on the
+// ground and no longer stands in the line of fire.
+public class DieClips : MonoBehaviour
+{
+	void playAnimByName(string animName)
+	{
+		if (animName.StartsWith("die"))
+			transform.Find("Head").localPosition = new Vector3(0, 0.2f, 1f);
 	}
 }

@@ -1,6 +1,6 @@
 // The start: plays Unity's part. Loads the menu scene, then reads commands (one a line) and prints
 // the screen after each: a button's name clicks it, "back" presses Escape, "wait N" runs N seconds,
-// "hit [head]" shoots the first gangster, "quit" (or the end of input) ends.
+// "hit [head]" aims at the first living gangster and fires, "quit" (or the end of input) ends.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -50,12 +50,23 @@ public static class Program
 				Host.RunSeconds(words.Length > 1 ? float.Parse(words[1], CultureInfo.InvariantCulture) : 1);
 				break;
 			case "hit":
+				// the player waits (3 s at most) while the gun is drawn, reloaded or fired, then turns
+				// the sights to the body or head of the first living gangster in sight (else the last) and fires
+				GameObject player = GameObject.FindWithTag("Player");
+				for (float t = 0; player != null && !player.GetComponent<FPSRigidBodyWalker>().bShoot && t < 3; t += Host.frameTime)
+					Host.Frame();
 				GameObject[] gangsters = GameObject.FindGameObjectsWithTag("Gangsters");
 				if (gangsters.Length == 0)
 					return "no gangster to hit";
-				gangsters[0].SendMessage("ApplyDamage", words.Length > 1 && words[1] == "head");
-				Host.RunSeconds(clickTime);
-				break;
+				Transform sights = GameObject.FindWithTag("FPSCamera").transform;
+				foreach (GameObject g in gangsters) {
+					sights.LookAt((words.Length > 1 && words[1] == "head" ? g.transform.Find("Head") : g.transform).position);
+					RaycastHit seen;
+					if (Physics.Raycast(sights.position, sights.forward, out seen) && seen.collider.transform.root == g.transform)
+						break;
+				}
+				words[0] = "FireBtn";
+				goto default;
 			default:
 				UIButton button = FindButton(words[0]);
 				if (button == null)

@@ -6,6 +6,12 @@ public class FPSRigidBodyWalker : MonoBehaviour {
 	public bool climbing;
 	public bool lowerGunForClimb;
 	public GameObject CameraObj;
+	//the weapon is ready to fire: its model sends setShoot(true) when a draw, reload or shot has ended
+	public bool bShoot;
+
+	public void setShoot(bool b){
+		bShoot=b;
+	}
 
 	//sent by GangsterS when its shot hits the player
 	public void ApplyDamage(float damage){

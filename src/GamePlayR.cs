@@ -14,6 +14,7 @@ public class GamePlayR : MonoBehaviour
     void Awake()
     {
         PlayerRManager.player.blood = 100;
+        PlayerRManager.player.shootCount = PlayerRManager.player.shoothited = 0;
 
         gameSoundResPlay = GameObject.FindGameObjectWithTag("Games").GetComponent<GameSoundResPlayR>();
 

@@ -97,7 +97,13 @@ public class PlayUI : MonoBehaviour {
 			curWpObj.transform.parent=cam.transform;
 			curWpObj.transform.localPosition=Vector3.zero;
 		}
-		curWpObj.transform.SendMessage("draw");
+		SendWp("draw");
+	}
+
+	//the model's draw, reload or shot: not ready to fire until it sends setShoot(true) to the player
+	void SendWp(string anim){
+		GameObject.FindGameObjectWithTag("Player").GetComponent<FPSRigidBodyWalker>().setShoot(false);
+		curWpObj.transform.SendMessage(anim);
 	}
 
 	public void SwitchWp(GUNS gun){
@@ -162,8 +168,36 @@ public class PlayUI : MonoBehaviour {
 				w.setClips(w.getClips()-1,false);
 				w.setBullets(w.getBulletsPerClip(),false);
 				if(curWpObj){
-					curWpObj.transform.SendMessage("reload");
+					SendWp("reload");
 				}
+			}
+			break;
+
+		case "FireBtn":
+			if(!curWpObj||!GameObject.FindGameObjectWithTag("Player").GetComponent<FPSRigidBodyWalker>().bShoot){
+				break;
+			}
+			//the grenade's clips are the grenades the grenade button counts: one is thrown
+			bool bomb=GameR.weaponManager.getCurSelectedGun()==(int)GUNS.BOMB;
+			int left=bomb?w.getClips():w.getBullets();
+			if(left<=0){
+				curWpObj.transform.SendMessage("shootEmpty");
+				ShowMessage.msg.showMsg(GameStringR.noBullets);
+				break;
+			}
+			if(bomb){
+				w.setClips(left-1,false);
+			}else{
+				w.setBullets(left-1,false);
+			}
+			PlayerRManager.player.shootCount++;
+			SendWp("shoot1");
+			//the shot lands on what the sights are on: a living gangster's body or head
+			Transform sights=GameObject.FindGameObjectWithTag("FPSCamera").transform;
+			RaycastHit hit;
+			if(Physics.Raycast(sights.position,sights.forward,out hit)&&hit.collider.transform.root.tag=="Gangsters"){
+				PlayerRManager.player.shoothited++;
+				hit.collider.transform.root.gameObject.SendMessage("ApplyDamage",hit.collider.name=="Head");
 			}
 			break;
 

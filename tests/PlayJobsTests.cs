@@ -23,12 +23,15 @@ public class PlayJobsTests
 		TestGame.Run("wait 1");
 	}
 
-	// Headshots until the match is over (or no gangster is left to hit).
+	// Headshots through FireBtn, reloading an empty clip, until the match is over (or no gangster is left to hit).
 	static void KillAll()
 	{
-		for (int i = 0; i < 60 && GameR.gameState == GameState.GAMEPLAY; i++)
+		for (int i = 0; i < 60 && GameR.gameState == GameState.GAMEPLAY; i++) {
+			if (CurGun.getBullets() == 0)
+				TestGame.Click("ReloadBtn");
 			if (TestGame.Run("hit head") == "no gangster to hit")
 				break;
+		}
 	}
 
 	// Waits while the match goes on (the gangsters fighting back), at most s seconds.
@@ -87,6 +90,7 @@ public class PlayJobsTests
 	public void J14_ShotToZeroTheContinueAdRevivesAndCloseGivesTheResults()
 	{
 		StartLevel();
+		TestGame.Click("ReloadBtn");
 		TestGame.Run("hit");                         // the gangsters fight back
 		Player.setBlood(10);
 		WaitWhilePlaying(60);
@@ -108,7 +112,7 @@ public class PlayJobsTests
 	}
 
 	[Fact]
-	public void J15_PlayButtonsReloadBuyClipsUseMedkitsAndOpenTheMedkitShop()
+	public void J15_PlayButtonsReloadFireBuyClipsUseMedkitsAndThrowGrenades()
 	{
 		StartLevel();
 		int clips = CurGun.getClips(), coins = Player.coins;
@@ -131,6 +135,20 @@ public class PlayJobsTests
 		screen = TestGame.Click("OK", "Close");
 		Assert.Equal(GameState.GAMEPLAY, GameR.gameState);
 		Assert.Contains("Play/MedicalBtn/Count: 3", screen);
+		screen = TestGame.Run("hit");                // FireBtn on a gangster's body: a bullet, counted
+		Assert.Contains("Play/Bullets: " + (CurGun.getBulletsPerClip() - 1), screen);
+		Assert.Equal(1, Player.shootCount);
+		Assert.Equal(1, Player.shoothited);
+		TestGame.Click("GenageBtn");                 // the grenade, thrown at the sky until none is left
+		Transform sights = GameObject.FindWithTag("FPSCamera").transform;
+		for (int left = 2; left >= 0; left--) {
+			TestGame.Run("wait 2.5");
+			sights.LookAt(sights.position + Vector3.up);
+			Assert.Contains("Play/GenageBtn/Count: " + left, TestGame.Click("FireBtn"));
+		}
+		Assert.Equal(1 + 3, Player.shootCount);
+		TestGame.Click("GenageBtn");
+		Assert.Equal(GameState.GRENADESHOP, GameR.gameState);
 	}
 
 	[Fact]

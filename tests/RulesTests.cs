@@ -19,9 +19,12 @@ public class RulesTests
 	{
 		if (start)
 			TestGame.Click("Play", "Map1", "Play");
-		for (int i = 0; i < 80 && GameR.gameState != GameState.QGAMEOVER; i++)
+		for (int i = 0; i < 80 && GameR.gameState != GameState.QGAMEOVER; i++) {
+			if (GameR.weaponManager.GetCurSelectWeapon().getBullets() == 0)
+				TestGame.Run("ReloadBtn");
 			if (TestGame.Run("hit head") == "no gangster to hit")
 				TestGame.Run("wait 1");
+		}
 		Assert.Equal(GameState.QGAMEOVER, GameR.gameState);
 		return Program.Screen();
 	}
@@ -102,6 +105,42 @@ public class RulesTests
 		Assert.Equal(3, Best());                  // a worse run keeps the best
 		Assert.Equal(0, Stars(false, 9, 10));
 		Assert.Equal(1, BreakBombModeManager.curSelectLevel);   // a loss does not advance
+	}
+
+	// Competitive stars: the shots that hit over all shots, a shot at nothing a miss.
+	[Fact]
+	public void Results_CompetitiveStarsFollowTheShotsThatHit()
+	{
+		TestGame.Boot(fps1: true);
+		TestGame.Click("PlayBtn", "01CompetitiveBtn", "PlayBtn", "ReloadBtn");
+		Transform sights = GameObject.FindWithTag("FPSCamera").transform;
+		for (int i = 0; i < 2; i++) {
+			TestGame.Run("wait 1");
+			sights.LookAt(sights.position + Vector3.up);
+			TestGame.Click("FireBtn");
+		}
+		for (int i = 0; i < 10 && GameR.gameState == GameState.GAMEPLAY; i++)
+			TestGame.Run("hit head");             // two headshots a gangster, two gangsters
+		Assert.Equal(6, Player.shootCount);
+		Assert.Equal(4, Player.shoothited);
+		TestGame.Run("wait 7");
+		Assert.Equal(GameState.QGAMEOVER, GameR.gameState);
+		Assert.Equal(2, OverUI.overUIScript.stars.Count(s => s.activeSelf));   // 4 of 6
+	}
+
+	[Fact]
+	public void Fire_OnAnEmptyClipSpendsNothingAndShowsTheMessage()
+	{
+		TestGame.Boot();
+		TestGame.Click("Play", "Map1", "Play");
+		WeaponR gun = GameR.weaponManager.GetCurSelectWeapon();
+		int clips = gun.getClips();
+		string screen = TestGame.Run("hit");      // the clip starts empty
+		Assert.Contains("ShowMessage/Text: " + GameStringR.noBullets, screen);
+		Assert.Equal(0, gun.getBullets());
+		Assert.Equal(clips, gun.getClips());
+		Assert.Equal(0, Player.shootCount);
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("Gangsters").Length);
 	}
 
 	[Fact]

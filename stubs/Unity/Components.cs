@@ -1,6 +1,6 @@
 // Stands in for UnityEngine's built-in components and assets, state only (no sound, rendering or
 // physics): AudioSource/AudioClip, Animation/AnimationState/AnimationClip, ParticleSystem,
-// Renderer/Material/Texture, Camera, Rigidbody, Collider/CharacterController, TextAsset.
+// Renderer/Material/Texture, Camera, Rigidbody, Collider/CharacterController/SphereCollider, TextAsset.
 // Sounds play on real time for the clip's length; animations on game time for clip.length/speed.
 using System;
 using System.Collections;
@@ -157,8 +157,13 @@ namespace UnityEngine
 		public bool freezeRotation;
 	}
 
-	public class Collider : Component { }
+	// Physics.Raycast takes every collider for a sphere of this radius around its object.
+	public class Collider : Component
+	{
+		public float radius = 0.5f;
+	}
 	public sealed class CharacterController : Collider { }
+	public sealed class SphereCollider : Collider { }
 
 	public class TextAsset : Object
 	{

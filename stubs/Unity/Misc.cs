@@ -1,6 +1,6 @@
 // Stands in for small UnityEngine statics and enums: Debug (to Host.log), Input (only the back key,
-// pressed by Host.PressBack), Screen, SleepTimeout, RenderSettings, Physics (no colliders: casts hit
-// nothing), RaycastHit, HideInInspector and the enums the scripts name.
+// pressed by Host.PressBack), Screen, SleepTimeout, RenderSettings, Physics (Raycast against the
+// colliders as spheres; Linecast hits nothing), RaycastHit, HideInInspector and the enums the scripts name.
 using System;
 
 namespace UnityEngine
@@ -44,6 +44,31 @@ namespace UnityEngine
 
 	public class Physics
 	{
+		// The nearest collider on an active object that the ray meets, each collider a sphere of its
+		// radius around its object's position.
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
+		{
+			hitInfo = default(RaycastHit);
+			Vector3 d = direction.normalized;
+			float nearest = float.MaxValue;
+			foreach (Component c in Host.comps) {
+				Collider col = c as Collider;
+				if (col is null || c.destroyed || !c.m_GameObject.Live)
+					continue;
+				Vector3 to = col.transform.position - origin;
+				float along = to.x * d.x + to.y * d.y + to.z * d.z;
+				float off = to.sqrMagnitude - along * along;   // the centre's squared distance from the ray
+				if (along < 0 || off > col.radius * col.radius)
+					continue;
+				float at = along - Mathf.Sqrt(col.radius * col.radius - off);
+				if (at < nearest) {
+					nearest = at;
+					hitInfo.collider = col;
+				}
+			}
+			return !(hitInfo.collider is null);
+		}
+
 		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo)
 		{
 			hitInfo = default(RaycastHit);
