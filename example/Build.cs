@@ -59,6 +59,14 @@ public static class Build
 		return button;
 	}
 
+	// A slider whose changes call target.method (NGUI's onChange, as the inspector sets it).
+	public static UISlider Slider(GameObject root, string path, MonoBehaviour target, string method)
+	{
+		UISlider s = Add<UISlider>(root, path);
+		s.onChange.Add(new EventDelegate(target, method));
+		return s;
+	}
+
 	// A prefab: built like a scene object, then kept out of the scene as an asset.
 	public static GameObject Prefab(string name, params Type[] comps)
 	{

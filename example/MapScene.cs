@@ -136,9 +136,9 @@ public static class MapScene
 		pause.pauseObj = B.Obj(ui, "PauseUI/QPause/Pause");
 		B.Label(ui, "PauseUI/QPause/Pause/Title", "PAUSE");
 		B.Buttons(ui, "PauseUI/QPause/Pause", "Resume", "Exit", "More", "GetFreeCoins", "Game1");
-		pause.sensitivity = B.Add<UISlider>(ui, "PauseUI/QPause/Pause/Sensitivity");
+		pause.sensitivity = B.Slider(ui, "PauseUI/QPause/Pause/Sensitivity", pause, "SensitivityChange");
 		pause.sensitivityValue = B.Label(ui, "PauseUI/QPause/Pause/Sensitivity/Value");
-		pause.smoothSpeedSlider = B.Add<UISlider>(ui, "PauseUI/QPause/Pause/SmoothSpeed");
+		pause.smoothSpeedSlider = B.Slider(ui, "PauseUI/QPause/Pause/SmoothSpeed", pause, "SmoothSpeedChange");
 		pause.smoothSpeedLabel = B.Label(ui, "PauseUI/QPause/Pause/SmoothSpeed/Value");
 		pause.slider = B.Add<UISlider>(ui, "PauseUI/QPause/Progress");
 		pause.wpRecommend2 = Reco2(ui, "PauseUI", "PauseUI/QPause/Pause/WpReco2");
@@ -218,7 +218,9 @@ public static class MapScene
 		ShowMessage show = B.Add<ShowMessage>(ui, "ShowMessage");
 		show.msgPanel = Panel(ui, "ShowMessage/Panel");
 		show.guiText = B.Label(ui, "ShowMessage/Panel/Text");
-		show.ta = new[] { B.Add<TweenAlpha>(ui, "ShowMessage/Panel") };
+		TweenAlpha fade = show.guiText.gameObject.AddComponent<TweenAlpha>();
+		fade.from = 0;
+		show.ta = new[] { fade };
 	}
 
 	// a small weapon recommendation (WpRecommend2) on holder, its view at panel

@@ -163,9 +163,9 @@ public static class MenuScene
 		s.effectPos = B.Obj(d, "EffectPos").transform;
 
 		s.set = B.Obj(p, "SetTab");
-		s.sensitivity = B.Add<UISlider>(s.set, "Sensitivity");
+		s.sensitivity = B.Slider(s.set, "Sensitivity", s, "OnSSliderChange");
 		s.sensitivityV = B.Label(s.set, "Sensitivity/Value");
-		s.smoothSpeedSlider = B.Add<UISlider>(s.set, "SmoothSpeed");
+		s.smoothSpeedSlider = B.Slider(s.set, "SmoothSpeed", s, "OnSSliderChange2");
 		s.smoothSpeedLabel = B.Label(s.set, "SmoothSpeed/Value");
 
 		Aesw(ui, p);
@@ -413,7 +413,7 @@ public static class MenuScene
 		s.gangsterAndAiSet = B.Obj(m, "EnemySet").transform;
 		Fps1Buttons(s.gangsterAndAiSet.gameObject, s, "Add", "Reduce");
 		s.eCount = B.Label(s.gangsterAndAiSet.gameObject, "EnemyCount");
-		s.eAiSlider = B.Add<UISlider>(s.gangsterAndAiSet.gameObject, "AI");
+		s.eAiSlider = B.Slider(s.gangsterAndAiSet.gameObject, "AI", s, "AiSliderChange");
 		s.slider = B.Add<UISlider>(m, "Progress");
 		s.slider.gameObject.SetActive(false);
 
@@ -444,9 +444,9 @@ public static class MenuScene
 		s.wVFreeCoinsBtn = Fps1Buttons(s.shopFps1, s, "WVFreeCoinsBtn")[0];
 
 		GameObject set = s.setFps1 = B.Obj(p, "SetTab");
-		s.sensitivity = B.Add<UISlider>(set, "Sensitivity");
+		s.sensitivity = B.Slider(set, "Sensitivity", s, "SensitivityChange");
 		s.sensitivityValue = B.Label(set, "Sensitivity/Value");
-		s.smoothSpeedSlider = B.Add<UISlider>(set, "SmoothSpeed");
+		s.smoothSpeedSlider = B.Slider(set, "SmoothSpeed", s, "SmoothSpeedChange");
 		s.smoothSpeedLabel = B.Label(set, "SmoothSpeed/Value");
 		s.defense = B.Label(set, "Defense");
 		s.input = B.Label(set, "Input", "100");

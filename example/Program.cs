@@ -1,6 +1,8 @@
 // The start: plays Unity's part. Loads the menu scene, then reads commands (one a line) and prints
 // the screen after each: a button's name clicks it, "back" presses Escape, "wait N" runs N seconds,
-// "hit [head]" aims at the first living gangster and fires, "quit" (or the end of input) ends.
+// "hit [head]" aims at the first living gangster and fires, "slide NAME VALUE" drags a slider,
+// "hold NAME N" holds a button down N seconds, "away N" leaves the app for N seconds, "quit" (or the
+// end of input) ends. Before the screen come the platform calls and the errors of the command.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -34,8 +36,25 @@ public static class Program
 			Host.Frame();
 	}
 
-	// Runs one command and returns the screen after it.
+	// Runs one command and returns the platform calls it made and the errors it logged, a line each,
+	// then the screen after it.
 	public static string Run(string command)
+	{
+		int called = AndroidJavaObject.calls.Count, logged = Host.log.Count;
+		string screen = Command(command);
+		var lines = new List<string>();
+		for (int i = Math.Min(called, AndroidJavaObject.calls.Count); i < AndroidJavaObject.calls.Count; i++)
+			lines.Add("platform: " + AndroidJavaObject.calls[i]);
+		for (int i = Math.Min(logged, Host.log.Count); i < Host.log.Count; i++)
+			if (Host.log[i].StartsWith("Application."))
+				lines.Add("platform: " + Host.log[i]);
+			else if (Host.log[i].StartsWith("Error: "))
+				lines.Add("error: " + Host.log[i].Substring("Error: ".Length));
+		lines.Add(screen);
+		return string.Join("\n", lines);
+	}
+
+	static string Command(string command)
 	{
 		string[] words = command.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0)
@@ -48,6 +67,26 @@ public static class Program
 				break;
 			case "wait":
 				Host.RunSeconds(words.Length > 1 ? float.Parse(words[1], CultureInfo.InvariantCulture) : 1);
+				break;
+			case "slide":
+				UISlider slider = Find<UISlider>(words[1]);
+				if (slider == null)
+					return "no such slider: " + words[1];
+				slider.value = float.Parse(words[2], CultureInfo.InvariantCulture);   // as a drag sets it
+				Host.RunSeconds(clickTime);
+				break;
+			case "hold":
+				UIButton held = Find<UIButton>(words[1]);
+				if (held == null)
+					return "no such button: " + words[1];
+				held.Press();
+				Host.RunSeconds(float.Parse(words[2], CultureInfo.InvariantCulture));
+				held.Release();
+				Host.RunSeconds(clickTime);
+				break;
+			case "away":
+				Host.Away(float.Parse(words[1], CultureInfo.InvariantCulture));
+				Host.RunSeconds(clickTime);
 				break;
 			case "hit":
 				// the player waits (3 s at most) while the gun is drawn, reloaded or fired, then turns
@@ -68,7 +107,7 @@ public static class Program
 				words[0] = "FireBtn";
 				goto default;
 			default:
-				UIButton button = FindButton(words[0]);
+				UIButton button = Find<UIButton>(words[0]);
 				if (button == null)
 					return "no such button: " + words[0];
 				button.Click();
@@ -81,10 +120,10 @@ public static class Program
 		return Screen();
 	}
 
-	// The first active button with that name (or, with a '/', whose path ends so).
-	static UIButton FindButton(string name)
+	// The first active button (slider) with that name (or, with a '/', whose path ends so).
+	static T Find<T>(string name) where T : Component
 	{
-		foreach (UIButton b in UnityEngine.Object.FindObjectsOfType<UIButton>())
+		foreach (T b in UnityEngine.Object.FindObjectsOfType<T>())
 			if (b.gameObject.activeInHierarchy && (b.name == name || name.Contains("/") && Path(b.transform).EndsWith("/" + name)))
 				return b;
 		return null;
@@ -95,8 +134,8 @@ public static class Program
 		return t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 	}
 
-	// The screen: state, coins, the buttons one can click and the text of every active label
-	// (a faded-out one, alpha 0, is not seen).
+	// The screen: state, coins, the buttons one can click, the sliders with their values and the text
+	// of every active label (a faded-out one, alpha 0, is not seen).
 	public static string Screen()
 	{
 		var lines = new List<string>();
@@ -107,6 +146,12 @@ public static class Program
 			if (b.gameObject.activeInHierarchy && !buttons.Contains(b.name))
 				buttons.Add(b.name);
 		lines.Add("buttons: " + string.Join(" ", buttons));
+		var sliders = new List<string>();
+		foreach (UISlider s in UnityEngine.Object.FindObjectsOfType<UISlider>())
+			if (s.gameObject.activeInHierarchy)
+				sliders.Add(s.name + " " + s.value.ToString("0.00", CultureInfo.InvariantCulture));
+		if (sliders.Count > 0)
+			lines.Add("sliders: " + string.Join(" ", sliders));
 		foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>())
 			if (l.gameObject.activeInHierarchy && l.alpha > 0 && !string.IsNullOrEmpty(l.text))
 				lines.Add("  " + Where(l.transform) + ": " + l.text.Replace("\r", "").Replace("\n", " / "));

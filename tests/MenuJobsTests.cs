@@ -99,13 +99,9 @@ public class MenuJobsTests
 	{
 		TestGame.Boot();
 		TestGame.Click("Set");
-		Store store = Store.storeScript;
-		store.sensitivity.value = 0.7f;           // as the sliders' change events set them
-		store.OnSSliderChange();
-		store.smoothSpeedSlider.value = 0.39f;
-		store.OnSSliderChange2();
-		Assert.Contains("SmoothSpeed/Value: 0.80", Program.Screen());
+		Assert.Contains("SetTab/Sensitivity/Value: 1.42", TestGame.Run("slide Sensitivity 0.7"));
 		Assert.Contains("Sensitivity/Value: 1.42", TestGame.Click("TabMap", "Map1", "Play", "PauseBtn", "wait 3"));
+		Assert.Contains("Pause/SmoothSpeed/Value: 0.80", TestGame.Run("slide SmoothSpeed 0.39"));
 		TestGame.Click("Resume");
 		TestGame.Restart();
 		Assert.Equal(1.42f, GameR.sensitivityValue, 0.001f);

@@ -36,7 +36,7 @@ public class OtherJobsTests
 	}
 
 	[Fact]
-	public void J20_EquipScreenBuysAPropEquipsItAndEquipsAnother()
+	public void J20_EquipWeaponAndUpgradeScreensBuyEquipUnlockAndUpgradeWhileHeld()
 	{
 		TestGame.Boot();
 		Player.setCoins(2000);
@@ -59,6 +59,10 @@ public class OtherJobsTests
 		Assert.True(GameR.weaponManager.CheckCurGunEquiped((int)GUNS.AK47));
 		Assert.Equal(500, Player.coins);
 		Assert.Contains("Weapons/Equiped: EQUIPPED", screen);
+		TestGame.Click("3Nature");
+		screen = TestGame.Run("hold Hold 0.25");   // 5 frames held: 5 steps of the bar, each 1/50 of the level's price
+		Assert.Equal(500 - 5 * NumericalZombieModeManager.needCoinsUpgrade(2) / 50, Player.coins);
+		Assert.Contains("Progress 0.30", screen);
 	}
 
 	[Fact]

@@ -29,7 +29,7 @@ public class PlayJobsTests
 		for (int i = 0; i < 60 && GameR.gameState == GameState.GAMEPLAY; i++) {
 			if (CurGun.getBullets() == 0)
 				TestGame.Click("ReloadBtn");
-			if (TestGame.Run("hit head") == "no gangster to hit")
+			if (TestGame.Run("hit head").EndsWith("no gangster to hit"))
 				break;
 		}
 	}
@@ -103,8 +103,7 @@ public class PlayJobsTests
 		Assert.Equal(GameState.GAMEPLAY, GameR.gameState);
 		Assert.InRange(Player.blood, 90, 100);       // 100, and the gangsters fire on
 		Assert.Contains("PlayUI/Play/Time: 1:39", screen);
-		Player.setBlood(10);
-		WaitWhilePlaying(60);
+		GameObject.FindWithTag("Player").SendMessage("ApplyDamage", 1000f);   // a gangster's shot
 		TestGame.Run("wait 3");
 		screen = TestGame.Click("Close");
 		Assert.Equal(GameState.QGAMEOVER, GameR.gameState);

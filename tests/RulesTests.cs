@@ -22,7 +22,7 @@ public class RulesTests
 		for (int i = 0; i < 80 && GameR.gameState != GameState.QGAMEOVER; i++) {
 			if (GameR.weaponManager.GetCurSelectWeapon().getBullets() == 0)
 				TestGame.Run("ReloadBtn");
-			if (TestGame.Run("hit head") == "no gangster to hit")
+			if (TestGame.Run("hit head").EndsWith("no gangster to hit"))
 				TestGame.Run("wait 1");
 		}
 		Assert.Equal(GameState.QGAMEOVER, GameR.gameState);

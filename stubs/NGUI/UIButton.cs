@@ -1,5 +1,7 @@
 // Stands in for NGUI's UIWidgetContainer, UIButtonColor, UIButton and EventDelegate.
-// Click() is how the host clicks a button (what UICamera and UIButton do on a tap).
+// Press() and Release() are how the host touches a button (what UICamera and UIButton do): the press
+// sends OnPress(true); the release OnPress(false), then the click (OnClick and the onClick handlers).
+// Click() is a tap: a press and its release in one frame.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
@@ -20,13 +22,28 @@ public class UIButton : UIButtonColor
 
 	public void Click()
 	{
+		Press();
+		Release();
+	}
+
+	public void Press()
+	{
 		current = this;
 		try {
 			SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		} finally {
+			current = null;
+		}
+	}
+
+	public void Release()
+	{
+		current = this;
+		try {
+			SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 			SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			foreach (EventDelegate d in onClick.ToArray())
 				d.Execute();
-			SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 		} finally {
 			current = null;
 		}

@@ -120,6 +120,14 @@ namespace UnityEngine
 					Call(c, "OnApplicationPause", paused);
 		}
 
+		// The app in the background for s seconds of real time (no frame runs there), then back.
+		public static void Away(float s)
+		{
+			Pause(true);
+			Time.Pass(s);
+			Pause(false);
+		}
+
 		public static void Reset()
 		{
 			foreach (GameObject go in objects.ToArray())

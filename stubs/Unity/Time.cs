@@ -27,6 +27,9 @@ namespace UnityEngine
 			s_Time += deltaTime;
 		}
 
+		// Real time that passes with no frame run (the app in the background).
+		internal static void Pass(float dt) { s_Real += dt; }
+
 		internal static void Reset()
 		{
 			s_Time = s_Real = 0;
