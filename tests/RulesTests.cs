@@ -229,19 +229,18 @@ public class RulesTests
 		}
 		LeaveAndReturn();
 		Assert.Equal(1, Interstitials());
-		TestGame.Click("GetFreeCoins", "OK");     // a rewarded video: the app leaves for it
-		LeaveAndReturn();
+		TestGame.Click("GetFreeCoins", "OK");     // a rewarded video: the app leaves for it and is back
 		Assert.Equal(1, Interstitials());
+		LeaveAndReturn();                         // a real trip out after it shows one
+		Assert.Equal(2, Interstitials());
 		TestGame.Click("Rate");                   // the store page: the app leaves for it
 		LeaveAndReturn();
-		Assert.Equal(1, Interstitials());
+		Assert.Equal(2, Interstitials());
 		LeaveAndReturn();                         // the next return shows one again
-		Assert.Equal(2, Interstitials());
-		Host.Pause(true);                         // that ad's own return
+		Assert.Equal(3, Interstitials());
+		Host.Pause(true);                         // and another within 2 s of it does not
 		Host.Pause(false);
-		Host.Pause(true);                         // and another within 2 s of it
-		Host.Pause(false);
-		Assert.Equal(2, Interstitials());
+		Assert.Equal(3, Interstitials());
 	}
 
 	[Fact]

@@ -3,8 +3,10 @@
 // is recorded in calls as "class.method(arg1,arg2)". lc.lcsdk.AdsManager answers hasRewardAds and
 // hasInterstitialAds true; showInterstitialAd(Only) and showRewardedVideoAd are reported the frame
 // after as a device does: "AdmobFullOpened" / "AdmobReward" go to ReceiveFromAndroid(string) on the
-// first active object that has it (UnitySendMessage). Billing answers unpaid (nothing is sent back);
-// AdMobEUConsent.isLocationInEea is false; AdsId.privacyPolicyUrl is the game's policy address.
+// first active object that has it (UnitySendMessage), and the ad's screen takes the app to the
+// background and back around that message (OnApplicationPause true, then false). Billing answers
+// unpaid (nothing is sent back); AdMobEUConsent.isLocationInEea is false; AdsId.privacyPolicyUrl
+// is the game's policy address.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -61,6 +63,7 @@ namespace UnityEngine
 			string[] msgs = pending.ToArray();
 			pending.Clear();
 			foreach (string msg in msgs) {
+				Host.Pause(true);
 				Component target = null;
 				foreach (Component c in Host.comps.ToArray())
 					if (c is MonoBehaviour && !c.destroyed && c.m_GameObject.Live && Host.Method(c.GetType(), "ReceiveFromAndroid", 1) != null) {
@@ -71,6 +74,7 @@ namespace UnityEngine
 					Debug.LogWarning("UnitySendMessage: no object to receive ReceiveFromAndroid(" + msg + ")");
 				else
 					Host.Send(target.m_GameObject, "ReceiveFromAndroid", msg, SendMessageOptions.DontRequireReceiver, false);
+				Host.Pause(false);
 			}
 		}
 
