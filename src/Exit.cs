@@ -72,6 +72,7 @@ public class Exit : MonoBehaviour {
 			break;
 
 		case "Rate":
+			GameManager.RateGame();
 			ShowExit(false,true);
 			break;
 

@@ -142,6 +142,7 @@ public class GameSoundResR : MonoBehaviour {
 	void OnDestroy(){
 		Debug.Log("GameSoundResR Destroy");
 		GameR.gameSoundRes=null;
+		gameSoundRes=null;
 	}
 	
 

@@ -468,7 +468,7 @@ public class GangsterS : MonoBehaviour
 	void ReloadComplete ()
 	{
 		if (gState != GangsterStateS.Die) {
-			bulletsPerClip = 20; 
+			bulletsPerClip = gunType == GunType.Ak47 ? 20 : 12; 
 			gState = GangsterStateS.Fighting;
 		} 
 	}
@@ -628,7 +628,7 @@ public class GangsterS : MonoBehaviour
 				man.SetDestination (moveTarget.position);
 			}
 			
-			if(gFighting == FIGHTING.Walk_ShootFront_AK47)
+			if(gFindingPlayer == FINDINGPLAYER.Hide_Stand_Walk_AK47)
 			{
 				man.speed = 1.8f;
 			}else
@@ -658,7 +658,7 @@ public class GangsterS : MonoBehaviour
 				man.SetDestination (moveTarget.position);
 			}
 			
-			if(gFighting == FIGHTING.Walk_ShootFront_ShotGun)
+			if(gFindingPlayer == FINDINGPLAYER.Hide_Stand_Walk_ShotGun)
 			{
 				man.speed = 1.8f;
 			}else
@@ -1100,7 +1100,7 @@ public class GangsterS : MonoBehaviour
 		Vector3 dir = towardPlayer.position;
 		RaycastHit hit ;
 		
-		if (Physics.Linecast (shotGunShootPos.position, dir, out hit))
+		if (Physics.Linecast (shootPos.position, dir, out hit))
 		{
 			if(hit.collider.gameObject.tag != "Player"){
 				gState = GangsterStateS.FindingPlayer;

@@ -29,7 +29,8 @@ public class GuideMenu : MonoBehaviour {
 	}
 	public void Show(bool bShow , int guide,int index=0){
 		if (bShow) {
-			preGameState = GameR.gameState;
+			if (GameR.gameState != GameState.GUIDEMENU)
+				preGameState = GameR.gameState;
 			curGuide = guide;
 			GameR.gameState = GameState.GUIDEMENU;
 		} else {
@@ -118,7 +119,7 @@ public class GuideMenu : MonoBehaviour {
 			break;
 		case "BuyClipsButton":
 			PlayerRManager.player.addCoins(Store.storeScript.getClips5Price());
-			ShowGuide(false,4,0);
+			ShowGuide(false,4,1);
 			Store.storeScript.WeaponBtnResponse("BuyClipsButton");
 			Show(true,5,0);
 			break;

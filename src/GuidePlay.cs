@@ -86,6 +86,7 @@ public class GuidePlay : MonoBehaviour {
 	}
 	public void Show (bool bShow , int guide,GUIDEINDEX index = GUIDEINDEX.Null){
 		if (bShow) {
+			preGameState = GameR.gameState;
 			curGuide = guide;
 			GameR.gameState = GameState.GUIDEPLAY;
 		} else {

@@ -1,6 +1,6 @@
 /*
  * Toggles a loading overlay, parking GameR.gameState in LOADING and restoring the saved state on
- * hide. HideLoading acts only while the state is still LOADING, then closes the overlay and shows
+ * hide. Showing it calls HideLoading two seconds later; HideLoading acts only while the state is still LOADING, then closes the overlay and shows
  * the menu. ShowStartAd passes HideLoading to the full-screen ad as its callback.
  */
 using UnityEngine;
@@ -28,7 +28,7 @@ public class Loading : MonoBehaviour {
 			preState=GameR.gameState;
 			GameR.gameState=GameState.LOADING;
 			loadObj.SetActive(true);
-        	HideLoading();
+        	Invoke("HideLoading", 2f);
 		}
 		else
 		{

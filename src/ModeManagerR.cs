@@ -160,7 +160,6 @@ public class ModeManagerR {
         this.knifeModeActive = PlayerPrefs.GetBool(ModeActive + GameMode.KnifeMode, false);
         this.sniperModeActive = PlayerPrefs.GetBool(ModeActive + GameMode.SniperMode, false);
         this.zombieModeLevel = PlayerPrefs.GetInt(ZombieModeLevel, 1);
-		this.zombieModeLevel = 4;
     }
     public int getBombBreakModeLevel(int mapindex)
     {

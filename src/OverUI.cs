@@ -229,6 +229,9 @@ public class OverUI : MonoBehaviour {
                 case GameMode.HostageRescue:
                     HostageRescueModeManager.curSelectLevel--;
                     break;
+                case GameMode.ZombieMode:
+                    ZombieQModeManager.curSelectLevel--;
+                    break;
                 case GameMode.CompetitiveMode:
                 default:
                     break;

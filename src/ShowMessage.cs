@@ -45,6 +45,7 @@ public class ShowMessage : MonoBehaviour
 		}
 
 		// With showTime at 4, the fade-out starts 2 seconds after the message appears.
+		CancelInvoke("PlayAlphaBack");
 		Invoke("PlayAlphaBack", showTime-2f);
 	}
 

@@ -15,6 +15,7 @@ public class StartGift : MonoBehaviour {
     UITweener ts;
      void OnEnable()
 	{
+        if (startGiftObj != null) return;
         startGiftObj = Instantiate(Resources.Load("UIPrefs/StartGift")) as GameObject;
         startGiftObj.transform.parent = PanelAll.GetPanelAll();
         startGiftObj.transform.localPosition = Vector3.zero;

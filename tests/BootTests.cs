@@ -12,5 +12,10 @@ public class BootTests
 		Assert.Equal(7, PlayerRManager.player.curSelectedMainGun);
 		Assert.Equal(0, PlayerRManager.player.curSelectedSubGun);
 		Assert.Contains("MAIN MENU", Program.Screen());
+
+		TestGame.Restart(untilMenu: false);       // the loading screen first, then the menu
+		Assert.Equal(GameState.LOADING, GameR.gameState);
+		Assert.Contains("LOADING", Program.Screen());
+		Assert.Contains("MAIN MENU", TestGame.Run("wait 2"));
 	}
 }

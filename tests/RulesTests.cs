@@ -77,6 +77,15 @@ public class RulesTests
 
 		TestGame.Restart();
 		Assert.Contains("Rank1/BestLevel: 2", TestGame.Click("Play"));
+
+		GameR.modeManager.setCurMode(GameMode.ZombieMode);   // zombie mode keeps one level for all maps
+		TestGame.Click("Map1", "Play");
+		PlayToResults(false);
+		Assert.Equal(2, ZombieQModeManager.curSelectLevel);
+		TestGame.Click("RestartBtn");
+		Assert.Equal(1, ZombieQModeManager.curSelectLevel);
+		TestGame.Restart();
+		Assert.Equal(2, GameR.modeManager.zombieModeLevel);
 	}
 
 	[Fact]

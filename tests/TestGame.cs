@@ -29,14 +29,21 @@ public static class TestGame
 		return dir;
 	}
 
-	// The next run of the same install: what was saved is read back from the files.
-	public static void Restart(bool fps1 = false)
+	// The next run of the same install: what was saved is read back from the files. Without
+	// untilMenu, only the menu scene's first frame runs.
+	public static void Restart(bool fps1 = false, bool untilMenu = true)
 	{
 		Host.Reset();
 		ResetStatics();
 		PreviewLabs.PlayerPrefs.Reload();
 		UnityEngine.PlayerPrefs.Reload();
-		Program.Boot(fps1);
+		if (untilMenu)
+			Program.Boot(fps1);
+		else {
+			Scenes.Register(fps1);
+			Host.LoadScene("UI2");
+			Host.Frame();
+		}
 	}
 
 	public static string Run(string command) => Program.Run(command);
