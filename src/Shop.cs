@@ -75,7 +75,8 @@ public class Shop
 			if(actCount>0)
 			{
 				PlayerRManager.player.setCoins(PlayerRManager.player.coins-actCount*price);
-				CommonUI.commonUIScript.UpdateCommon();
+				if(CommonUI.commonUIScript)
+					CommonUI.commonUIScript.UpdateCommon();
 				return actCount;
 			}
 			else

@@ -227,7 +227,7 @@ public class Store : MonoBehaviour
 				}
 				if (maxScore >= 30)
 				{
-					GameManager.unlockAchievement("ACHIEVEMENT_ID_20");
+					GameManager.unlockAchievement("ACHIEVEMENT_ID_30");
 				}
 				if (maxScore >= 50)
 				{

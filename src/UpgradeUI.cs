@@ -61,22 +61,24 @@ public class UpgradeUI : MonoBehaviour {
 			int ncs = NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.level+1);
 			Debug.Log("Upgrade Need Total Coins:"+ncs);
 
-			int tmpUnUpgradeNeedCoins=ncs/50;
+			int tmpUnUpgradeNeedCoins=ncs*6/100;
 
 			int lc=PlayerRManager.player.coins-tmpUnUpgradeNeedCoins;
-			if(lc<=0){
+			if(lc<0){
 				ShowMessage.msg.showMsg(GameStringR.noCoins);
 				return;
 			}
 			PlayerRManager.player.setCoins(lc);
 			//show upgrade effect...
 			defenseSlider.value +=0.06f;
+			PlayerRManager.player.setLevelUpgrade(defenseSlider.value);
 
 			if(defenseSlider.value>=1){
 				ShowMessage.msg.showMsg(GameStringR.upgradeSuccess.Replace("$",""+(PlayerRManager.player.level+1)));
 				PlayerRManager.player.setLevel(PlayerRManager.player.level+1);
 				PlayerRManager.player.setLevelUpgrade(0);
 				ShowUpgrade2();
+				ncs=NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.level+1);
 				
 				GameR.gameSoundRes.PlayUpgrade();
 				defenseSlider.value=0;
@@ -113,7 +115,7 @@ public class UpgradeUI : MonoBehaviour {
 		
 		int ncs=NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.level+1);
 		
-		needCoins.text=""+(int)(ncs*(1-defenseSlider.value));
+		needCoins.text=""+(int)(ncs*(1-PlayerRManager.player.levelUpgrade));
 		defenseSlider.value=PlayerRManager.player.levelUpgrade;
 
 		nd.text=GameStringR.upgradeLevelNeedCoins.Replace("$",""+(PlayerRManager.player.level+1)).Replace("c",""+(int)(ncs*(1-defenseSlider.value)));

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using UnityEngine;
 
@@ -14,7 +15,7 @@ public class WeaponManagerR
     public static int[] wpHeavyMachineGunIndex = { 2, 3, 4, 5, 16 };
 
     public static int[] mainGunIndex = { 1, 3, 4, 5, 6, 7 };
-    public static int[] subGunIndex = { 0,2, 8, 9, 10, 11};
+    public static int[] subGunIndex = { 0,2, 8, 9, 10, 11, 14, 15, 16, 17, 18, 19};
 
     bool bInit = false;
     public System.Collections.ArrayList weapons = new System.Collections.ArrayList();
@@ -283,7 +284,7 @@ public class WeaponManagerR
                 }
                 else if ("initAttackPower".Equals(node2.Name))
                 {
-                    float attackPower = float.Parse(node2.InnerText);
+                    float attackPower = float.Parse(node2.InnerText, CultureInfo.InvariantCulture);
                     if (attackPower == -1)
                         attackPower = float.MaxValue;
                     weapon.setInitAttackPower(attackPower);
@@ -303,7 +304,7 @@ public class WeaponManagerR
                 else if ("payPrice".Equals(node2.Name))
                 {
                     Debug.Log(node2.InnerText);
-                    weapon.payPrice = float.Parse(node2.InnerText);
+                    weapon.payPrice = float.Parse(node2.InnerText, CultureInfo.InvariantCulture);
                 }
                 else if ("watchAds".Equals(node2.Name))
                 {
@@ -320,11 +321,11 @@ public class WeaponManagerR
                 }
                 else if ("FRATES".Equals(node2.Name))
                 {
-                    weapon.setFRATES(float.Parse(node2.InnerText));
+                    weapon.setFRATES(float.Parse(node2.InnerText, CultureInfo.InvariantCulture));
                 }
                 else if ("RELOAD".Equals(node2.Name))
                 {
-                    weapon.setRELOAD(float.Parse(node2.InnerText));
+                    weapon.setRELOAD(float.Parse(node2.InnerText, CultureInfo.InvariantCulture));
                 }
              
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Xunit;
 
 public class BootTests
@@ -17,5 +18,14 @@ public class BootTests
 		Assert.Equal(GameState.LOADING, GameR.gameState);
 		Assert.Contains("LOADING", Program.Screen());
 		Assert.Contains("MAIN MENU", TestGame.Run("wait 2"));
+
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");   // a device that writes 0,1
+		try {
+			TestGame.Restart();
+			Assert.Equal(0.1f, GameR.weaponManager.GetWeapon(0).getFRATES());
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 }

@@ -44,8 +44,10 @@ public class MenuJobsTests
 	public void J3_MapsOpenTheLevelScreenOrTheUnlockDialogAndRankBoards()
 	{
 		TestGame.Boot();
+		GameR.modeManager.setSniperModeLevel(3, 30);   // a best of 30 on map4
 		TestGame.Click("Play", "Rank2", "ACHV");
-		Called("submitScore(LEADERBOARD_ID_2,1)", "ShowLeaderboardsRequested()", "ShowAchievementsRequested()");
+		Called("submitScore(LEADERBOARD_ID_2,1)", "ShowLeaderboardsRequested()", "ShowAchievementsRequested()",
+			"unlockAchievement(ACHIEVEMENT_ID_20)", "unlockAchievement(ACHIEVEMENT_ID_30)");
 		MapR dungeon = GameR.mapManager.GetMapByIndex(2);
 		dungeon.Active = false;
 		Assert.Contains("Unlock/Title: Unlock Map Dungeon", TestGame.Click("Map3"));

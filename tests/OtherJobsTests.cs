@@ -59,10 +59,16 @@ public class OtherJobsTests
 		Assert.True(GameR.weaponManager.CheckCurGunEquiped((int)GUNS.AK47));
 		Assert.Equal(500, Player.coins);
 		Assert.Contains("Weapons/Equiped: EQUIPPED", screen);
+		Player.setCoins(4500);
+		screen = TestGame.Click("2Pace", "Weapon6", "UnLockGold");   // the M4A1, 4000 coins
+		Assert.True(GameR.weaponManager.CheckCurGunEquiped(14));
+		Assert.Contains("Weapons/Equiped: EQUIPPED", screen);
 		TestGame.Click("3Nature");
-		screen = TestGame.Run("hold Hold 0.25");   // 5 frames held: 5 steps of the bar, each 1/50 of the level's price
-		Assert.Equal(500 - 5 * NumericalZombieModeManager.needCoinsUpgrade(2) / 50, Player.coins);
+		screen = TestGame.Run("hold Hold 0.25");   // 5 frames held: 5 steps of the bar, each 6% of the level's price
+		Assert.Equal(500 - 5 * NumericalZombieModeManager.needCoinsUpgrade(2) * 6 / 100, Player.coins);
 		Assert.Contains("Progress 0.30", screen);
+		TestGame.Restart();                       // paid progress is kept without OK
+		Assert.Contains("Progress 0.30", TestGame.Click("Play", "3Nature"));
 	}
 
 	[Fact]
