@@ -1,7 +1,8 @@
 /*
  * Toggles a loading overlay, parking GameR.gameState in LOADING and restoring the saved state on
- * hide. Showing it calls HideLoading two seconds later; HideLoading acts only while the state is still LOADING, then closes the overlay and shows
- * the menu. ShowStartAd passes HideLoading to the full-screen ad as its callback.
+ * hide. Showing it calls HideLoading two seconds later; HideLoading acts only while the state is
+ * still LOADING, then closes the overlay and shows the menu. ShowStartAd passes HideLoading to the
+ * full-screen ad as its callback.
  */
 using UnityEngine;
 
