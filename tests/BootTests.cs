@@ -4,7 +4,7 @@ using Xunit;
 public class BootTests
 {
 	[Fact]
-	public void J1_BootShowsTheMainMenuWithTheManagersMade()
+	public void BootShowsTheMainMenuWithTheManagersMade()
 	{
 		TestGame.Boot();
 		Assert.Equal(GameState.MENU, GameR.gameState);

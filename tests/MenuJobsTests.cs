@@ -1,5 +1,5 @@
-// One test per menu job of jobs.md (J2-J11, J22): each runs the job from a fresh install through the
-// menu's own buttons, as the start does, and checks what the player sees and what is saved.
+// One test per menu job: each runs the job from a fresh install through the menu's own buttons,
+// as the start does, and checks what the player sees and what is saved.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -19,7 +19,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void J2_MainMenuButtonsOpenTheStoreAdsAndPlatform()
+	public void MainMenuButtonsOpenTheStoreAdsAndPlatform()
 	{
 		TestGame.Boot();
 		Assert.Contains("Store/Title: STORE", TestGame.Click("Play"));
@@ -41,7 +41,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void J3_MapsOpenTheLevelScreenOrTheUnlockDialogAndRankBoards()
+	public void MapsOpenTheLevelScreenOrTheUnlockDialogAndRankBoards()
 	{
 		TestGame.Boot();
 		GameR.modeManager.setSniperModeLevel(3, 30);   // a best of 30 on map4
@@ -61,7 +61,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void J4_WeaponTabSelectsBuysEquipsClipsAndLendsGuns()
+	public void WeaponTabSelectsBuysEquipsClipsAndLendsGuns()
 	{
 		TestGame.Boot();
 		Player.setCoins(4000);
@@ -82,7 +82,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void J5_DefenseTabBuysMedkitsUpgradesAndGivesMedkitsByAd()
+	public void DefenseTabBuysMedkitsUpgradesAndGivesMedkitsByAd()
 	{
 		TestGame.Boot();
 		PropR medkits = GameR.propManager.getMedical();
@@ -97,7 +97,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void J6_SettingsSlidersChangeAndAreSavedForTheNextStart()
+	public void SettingsSlidersChangeAndAreSavedForTheNextStart()
 	{
 		TestGame.Boot();
 		TestGame.Click("Set");
@@ -112,7 +112,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void J7_NoCoinsDialogGivesCoinsByAdAndOpensTheCoinShop()
+	public void NoCoinsDialogGivesCoinsByAdAndOpensTheCoinShop()
 	{
 		TestGame.Boot();
 		Assert.Contains("NoCoins/CoinsCount: 1000", TestGame.Click("Play", "Weapon", "LW4", "UnlockButton"));
@@ -129,7 +129,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void J8_WeaponRecommendationUnlocksBuysLendsAndGivesGrenades()
+	public void WeaponRecommendationUnlocksBuysLendsAndGivesGrenades()
 	{
 		TestGame.Boot();
 		Player.setCoins(6000);
@@ -150,7 +150,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void J9_RecommendScreenShowsTheGunsAndBuysWatchesAndPlays()
+	public void RecommendScreenShowsTheGunsAndBuysWatchesAndPlays()
 	{
 		TestGame.Boot();
 		Player.setCoins(4000);
@@ -170,7 +170,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void J10_StartGiftIsPaidOnlyByBillingAndDefenseDialogUpgrades()
+	public void StartGiftIsPaidOnlyByBillingAndDefenseDialogUpgrades()
 	{
 		TestGame.Boot();
 		TestGame.Click("Play", "StartGift", "Buy", "wait 2");
@@ -189,7 +189,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void J11_MenuTutorialWalksThroughTheStoreToPlay()
+	public void MenuTutorialWalksThroughTheStoreToPlay()
 	{
 		TestGame.Boot(tutorial: true);
 		TestGame.Click("Play");                   // a new player's first Play
@@ -208,7 +208,7 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void J22_BackKeyAndExitDialog()
+	public void BackKeyAndExitDialog()
 	{
 		TestGame.Boot();
 		AndroidJavaObject.calls.Clear();

@@ -1,6 +1,6 @@
-// One test per job for J19 (Fps1 menu), J20 (equip/weapon/shop/upgrade screens), J21 (ads), J23
-// (saved progress): each runs the job from a fresh install through the start's buttons. J25
-// (Base64) has no caller in the game; its round trip is RulesTests.Base64_RoundTripsUtf8AndGivesInvalidInputBack.
+// One test per job for the Fps1 menu, the equip/weapon/shop/upgrade screens, ads and saved
+// progress: each runs the job from a fresh install through the start's buttons. Base64 has no
+// caller in the game; its round trip is RulesTests.Base64_RoundTripsUtf8AndGivesInvalidInputBack.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -15,7 +15,7 @@ public class OtherJobsTests
 	static int Interstitials() => AndroidJavaObject.calls.Count(c => c.StartsWith("lc.lcsdk.AdsManager.showInterstitialAd"));
 
 	[Fact]
-	public void J19_Fps1MenuBuysAndEquipsAWeaponPicksALevelAndPlayLoadsTheMap()
+	public void Fps1MenuBuysAndEquipsAWeaponPicksALevelAndPlayLoadsTheMap()
 	{
 		TestGame.Boot(fps1: true);
 		Player.setCoins(5000);
@@ -36,7 +36,7 @@ public class OtherJobsTests
 	}
 
 	[Fact]
-	public void J20_EquipWeaponAndUpgradeScreensBuyEquipUnlockAndUpgradeWhileHeld()
+	public void EquipWeaponAndUpgradeScreensBuyEquipUnlockAndUpgradeWhileHeld()
 	{
 		TestGame.Boot();
 		Player.setCoins(2000);
@@ -72,7 +72,7 @@ public class OtherJobsTests
 	}
 
 	[Fact]
-	public void J21_ThePauseShowsItsInterstitialThenPausesAndNoneOnceAdsAreRemoved()
+	public void ThePauseShowsItsInterstitialThenPausesAndNoneOnceAdsAreRemoved()
 	{
 		string Pause()
 		{
@@ -93,7 +93,7 @@ public class OtherJobsTests
 	}
 
 	[Fact]
-	public void J23_Fps1WeaponClipsDefenseAndSmoothSpeedAreShownAfterARestart()
+	public void Fps1WeaponClipsDefenseAndSmoothSpeedAreShownAfterARestart()
 	{
 		TestGame.Boot(fps1: true);
 		Player.setCoins(5000);

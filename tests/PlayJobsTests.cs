@@ -1,6 +1,5 @@
-// One test per play job (jobs.md J12-J18, J24): each starts a fresh install at the menu, plays
-// through the game's own buttons and the start's commands, then checks what the player sees and
-// what the game keeps.
+// One test per play job: each starts a fresh install at the menu, plays through the game's own
+// buttons and the start's commands, then checks what the player sees and what the game keeps.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -42,7 +41,7 @@ public class PlayJobsTests
 	}
 
 	[Fact]
-	public void J12_PlayLoadsTheMapAndStartsTheSniperLevel()
+	public void PlayLoadsTheMapAndStartsTheSniperLevel()
 	{
 		TestGame.Boot();
 		string screen = TestGame.Click("Play", "Map1", "Play");
@@ -56,7 +55,7 @@ public class PlayJobsTests
 	}
 
 	[Fact]
-	public void J13_KillingTheLevelsGangstersWinsAndTheResultsAdvanceTheLevel()
+	public void KillingTheLevelsGangstersWinsAndTheResultsAdvanceTheLevel()
 	{
 		StartLevel();
 		int coins = Player.coins;
@@ -87,7 +86,7 @@ public class PlayJobsTests
 	}
 
 	[Fact]
-	public void J14_ShotToZeroTheContinueAdRevivesAndCloseGivesTheResults()
+	public void ShotToZeroTheContinueAdRevivesAndCloseGivesTheResults()
 	{
 		StartLevel();
 		TestGame.Click("ReloadBtn");
@@ -111,7 +110,7 @@ public class PlayJobsTests
 	}
 
 	[Fact]
-	public void J15_PlayButtonsReloadFireBuyClipsUseMedkitsAndThrowGrenades()
+	public void PlayButtonsReloadFireBuyClipsUseMedkitsAndThrowGrenades()
 	{
 		StartLevel();
 		int clips = CurGun.getClips(), coins = Player.coins;
@@ -151,7 +150,7 @@ public class PlayJobsTests
 	}
 
 	[Fact]
-	public void J16_PauseStopsTimeResumeGoesOnAndExitLoadsTheMenu()
+	public void PauseStopsTimeResumeGoesOnAndExitLoadsTheMenu()
 	{
 		StartLevel();
 		TestGame.Click("PauseBtn");
@@ -173,7 +172,7 @@ public class PlayJobsTests
 	}
 
 	[Fact]
-	public void J17_PlayTutorialStepsDriveThePlayButtons()
+	public void PlayTutorialStepsDriveThePlayButtons()
 	{
 		StartLevel();
 		GuidePlay.guidePlayScript.Show(true, 1, GUIDEINDEX.ClipCount);
@@ -193,7 +192,7 @@ public class PlayJobsTests
 	}
 
 	[Fact]
-	public void J18_BombModeSpawnsItsGangstersAndItsResultsGiveStarsAndAdvanceTheLevel()
+	public void BombModeSpawnsItsGangstersAndItsResultsGiveStarsAndAdvanceTheLevel()
 	{
 		TestGame.Boot(fps1: true);
 		TestGame.Click("PlayBtn", "02BreakBombBtn", "PlayBtn");
@@ -214,7 +213,7 @@ public class PlayJobsTests
 	}
 
 	[Fact]
-	public void J24_WeaponModelDrawsAndReloadsAndTheAdsObjectIsKeptAcrossLoads()
+	public void WeaponModelDrawsAndReloadsAndTheAdsObjectIsKeptAcrossLoads()
 	{
 		TestGame.Boot();
 		GameObject kept = LoadLevelUnDestroy.Instance;

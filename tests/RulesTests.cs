@@ -1,4 +1,4 @@
-// Tests of the rules the jobs rest on (issue 6): buying with coins, results (level advance, stars,
+// Tests of the rules the jobs rest on: buying with coins, results (level advance, stars,
 // wear), ads (interstitial continuation, resume ad, rewards), unlocks by ads, purchases, saved
 // progress, Base64. Each runs the game from a fresh install, through its buttons where practical.
 using System.Linq;
