@@ -7,8 +7,8 @@ public class AdsFromResume :MonoBehaviour
 {
 	private string msg=string.Empty; 
 	public static bool bShowAdsFromResume=true;
-	void OnApplicationPause(bool b) {
-		if (!b) {
+	void OnApplicationPause(bool bPaused) {
+		if (!bPaused) {
 			if(Ads.bAdShowing&&bLeft)
 			{
 				Ads.bAdShowing=false;
@@ -25,10 +25,10 @@ public class AdsFromResume :MonoBehaviour
 				} else
 					bShowAdsFromResume = true;
 			}
-			LogsLc.Log ("OnApplicationPause:" + b);
+			LogsLc.Log ("OnApplicationPause:" + bPaused);
 		} else {
 			bLeft = true;
-			LogsLc.Log ("OnApplicationPause:" + b);
+			LogsLc.Log ("OnApplicationPause:" + bPaused);
 		}
 	}
 	public static bool bLeft = false;

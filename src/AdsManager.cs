@@ -62,9 +62,9 @@ public class AdsManager{
 			return Ads.ads.hasInterstitialAds ();
 	}
 
-	public static void SetResumeAd(bool b)
+	public static void SetResumeAd(bool bShow)
 	{
-		AdsFromResume.bShowAdsFromResume = b;
+		AdsFromResume.bShowAdsFromResume = bShow;
 	}
 	/// <summary>
 	/// A null rewardItem selects the native call without arguments. The reward itself arrives later
@@ -82,9 +82,9 @@ public class AdsManager{
 			Ads.ads.showRewardedVideoAd (rewardItem);
 	}
 
-	public static void ShowRewardAds(int i,string rewardItem=null)
+	public static void ShowRewardAds(int rewardId,string rewardItem=null)
 	{
-		GameImp.fr = i;
+		GameImp.pendingRewardId = rewardId;
 
 		Debug.Log("Welrofen++GetFreeCoint");
 		if (Application.platform == RuntimePlatform.WindowsEditor || GameManager.bTestMode) {
@@ -98,13 +98,13 @@ public class AdsManager{
 	}
 
 	/// <summary>
-	/// The callback is stored in GameInterface.rewardAction before any branch, and i, which
-	/// defaults to -1, is written to GameImp.fr.
+	/// The callback is stored in GameInterface.rewardAction before any branch, and rewardId, which
+	/// defaults to -1, is written to GameImp.pendingRewardId.
 	/// </summary>
-	public static void ShowRewardAds(System.Action action,int i=-1,string rewardItem=null)
+	public static void ShowRewardAds(System.Action action,int rewardId=-1,string rewardItem=null)
 	{
 		GameInterface.rewardAction = action;
-		GameImp.fr = i;
+		GameImp.pendingRewardId = rewardId;
 
 		Debug.Log("Welrofen++GetFreeCoint");
 		if (Application.platform == RuntimePlatform.WindowsEditor || GameManager.bTestMode) {

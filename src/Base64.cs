@@ -29,7 +29,7 @@ public class Base64
    }
  
    //解密
-   public static string DecodeBase64(string result)
+   public static string DecodeBase64(string source)
    {
        // This value is replaced either by the decoded text or, on failure, by the input itself.
        string decode = string.Empty;
@@ -37,7 +37,7 @@ public class Base64
        try
        {
           //将源字符串使用base64解码
-          var buffer =Convert.FromBase64String(result);
+          var buffer =Convert.FromBase64String(source);
           //将解码后的字符串使用utf8解码为字符串
           decode = encode.GetString(buffer);
        }
@@ -45,7 +45,7 @@ public class Base64
        {
           // Input that is not valid Base64, such as "abc" whose length is not a multiple of four,
           // comes back as it was.
-          decode = result;
+          decode = source;
        }
        return decode;
    }

@@ -45,15 +45,14 @@ public class ContinueUI : MonoBehaviour
 	{
 		// The button is identified by the name that BtnClick stored in a static field, so that
 		// field must be set before this handler runs.
-		string name = BtnClick.btnname;
-		switch(name)
+		switch(BtnClick.btnname)
 		{
 			case "Close":
 				ShowContinue(false);
 				break;
 			
 			case "Continue":
-				AdsManager.ShowRewardAds(1, ""+RewardItem.Revive);
+				AdsManager.ShowRewardAds((int)RewardItem.Revive, ""+RewardItem.Revive);
 				break;
 			default:
 				break;
@@ -67,15 +66,15 @@ public class ContinueUI : MonoBehaviour
 
 	public void ContinueGame()
 	{
-		GameObject game = GameObject.FindWithTag("Player");
-		FPSRigidBodyWalker play = (FPSRigidBodyWalker)game.GetComponent<FPSRigidBodyWalker>();
+		GameObject player = GameObject.FindWithTag("Player");
+		FPSRigidBodyWalker walker = player.GetComponent<FPSRigidBodyWalker>();
 		// Climbing flags are cleared so the revived player resumes in a normal walking and aiming
 		// state.
-		play.climbing = false;
-		play.lowerGunForClimb = false;
+		walker.climbing = false;
+		walker.lowerGunForClimb = false;
 		
-		SmoothMouseLook smoothMouseLook= (SmoothMouseLook)play.CameraObj.GetComponent<SmoothMouseLook>();
-		play.GetComponent<Rigidbody>().freezeRotation = true;
+		SmoothMouseLook smoothMouseLook= walker.CameraObj.GetComponent<SmoothMouseLook>();
+		walker.GetComponent<Rigidbody>().freezeRotation = true;
 		smoothMouseLook.enabled = true;
 		
 		GameR.SetGameState(GameState.GAMEPLAY);

@@ -5,7 +5,7 @@ public class DefenseUI : MonoBehaviour {
 	public GameObject defenseUIObj;
 	private GameState preGameState;
 	private UILabel avoid;
-	private UITweener ts;
+	private UITweener tweener;
 	public GameObject effectPos;
 	public GameObject go;
 	void Awake(){
@@ -22,15 +22,15 @@ public class DefenseUI : MonoBehaviour {
 	void Start () {
 		defenseUIScript = this;
 		defenseUIObj.SetActive(false);
-		ts = defenseUIObj.GetComponent<UITweener>();
+		tweener = defenseUIObj.GetComponent<UITweener>();
 	}
 	public void Show(bool bShow){
 		
 		if (bShow){
 
 			
-			ts.ResetToBeginning();
-			ts.PlayForward();
+			tweener.ResetToBeginning();
+			tweener.PlayForward();
 			AdsManager.HideBanner();
 			AudioManager.Instance.PlayWeapons();
 			preGameState = GameR.gameState;
@@ -71,12 +71,12 @@ public class DefenseUI : MonoBehaviour {
 			Show(false);
 			break;
 		case "Free":
-			AdsManager.ShowRewardAds(9,""+ RewardItem.Defense);
+			AdsManager.ShowRewardAds((int)RewardItem.Defense,""+ RewardItem.Defense);
 			break;
 		case "Upgrade":
 			int need =  NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.deflevel+1);
-			int hasCoins = Shop.Buy(1,need,false);
-			if(hasCoins>0){
+			int boughtCount = Shop.Buy(1,need,false);
+			if(boughtCount>0){
 				PlayerRManager.player.setDefLevel(PlayerRManager.player.deflevel+1);
 				AudioManager.Instance.PlayUpgrade();
 				UpdateData();

@@ -75,7 +75,7 @@ public class FreeMOrGUI : MonoBehaviour
 			break;
 			
 		case "Continue":
-			AdsManager.ShowRewardAds(2, null);
+			AdsManager.ShowRewardAds((int)RewardItem.GetFreeMorG, null);
 			break;
 		default:
 			break;
@@ -97,7 +97,7 @@ public class FreeMOrGUI : MonoBehaviour
 			PropR prop = GameR.propManager.getCurSelectedGrenades();
 			prop.setCount(prop.getCount()+3, false);
 
-			WeaponR weapon = GameR.weaponManager.GetWeapon(12);
+			WeaponR weapon = GameR.weaponManager.GetWeapon((int)GUNS.BOMB);
 			weapon.setClips(weapon.getClips()+3, false);
 			ShowMessage.msg.showMsg("Get 3+ grenades");
 		}

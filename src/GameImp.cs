@@ -1,23 +1,24 @@
 /*
  * The game's receiver of the Android side's reward and purchase messages (made in GameR.Awake).
- * fr is the RewardItem number of the rewarded ad last asked for (-1 and 0 mean coins). Reward
- * grants what fr names through the screen that asked; Pay grants the item bought. Each then
- * refreshes the coin labels on screen and runs and clears rewardAction / payAction.
+ * pendingRewardId is the RewardItem number of the rewarded ad last asked for (-1 and 0 mean
+ * coins). Reward grants what pendingRewardId names through the screen that asked; Pay grants the
+ * item bought. Each then refreshes the coin labels on screen and runs and clears rewardAction /
+ * payAction.
  */
 using UnityEngine;
 
 public class GameImp : GameInterface {
 
-	public static int fr = -1;
+	public static int pendingRewardId = -1;
 
 	public const int RewardProps = 3;
 	public static int[] payPropCounts = { 5, 10, 20 };
 
 	public override void Reward(string rewardItem)
 	{
-		int f = fr;
-		fr = -1;
-		switch ((RewardItem)f)
+		int rewardId = pendingRewardId;
+		pendingRewardId = -1;
+		switch ((RewardItem)rewardId)
 		{
 		case RewardItem.Revive:
 			if (ContinueUI.continueUIScript)

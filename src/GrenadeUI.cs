@@ -11,13 +11,13 @@ public class GrenadeUI : MonoBehaviour
 	public GameObject panelObj;
 	public static GrenadeUI grenadeUIScript;
 
-	private UITweener ts;
+	private UITweener tweener;
 
 	// Use this for initialization
 	void Start () 
 	{
 		grenadeUIScript = this;
-		ts=panelObj.GetComponent<UITweener>();
+		tweener=panelObj.GetComponent<UITweener>();
 	}
 
 	public void Show(bool bShow)
@@ -27,8 +27,8 @@ public class GrenadeUI : MonoBehaviour
 			AudioManager.Instance.PlayWeapons();
 			// The tween is reset to its start before playing, so the intro animation runs again on
 			// every opening.
-			ts.ResetToBeginning();
-			ts.PlayForward();
+			tweener.ResetToBeginning();
+			tweener.PlayForward();
 
 			GameR.gameState = GameState.GRENADESHOP;
 			
@@ -58,7 +58,7 @@ public class GrenadeUI : MonoBehaviour
 				break;
 			
 			case "Watch":
-				AdsManager.ShowRewardAds(4, ""+RewardItem.Grenade);
+				AdsManager.ShowRewardAds((int)RewardItem.Grenade, ""+RewardItem.Grenade);
 				break;
 
             case "PayItem1":

@@ -11,11 +11,11 @@ public class MedicalUI : MonoBehaviour {
 	public GameObject panelObj;
 	public static MedicalUI medicalUIScript;
 
-	private UITweener ts;
+	private UITweener tweener;
 	// Use this for initialization
 	void Start () 
 	{
-		ts=panelObj.GetComponent<UITweener>();
+		tweener=panelObj.GetComponent<UITweener>();
 		medicalUIScript = this;
 	}
 	
@@ -25,8 +25,8 @@ public class MedicalUI : MonoBehaviour {
 		{
 			AudioManager.Instance.PlayWeapons();
 			// The tween is rewound before it plays, so each opening animates from the beginning.
-			ts.ResetToBeginning();
-			ts.PlayForward();
+			tweener.ResetToBeginning();
+			tweener.PlayForward();
 
 
 			GameR.gameState = GameState.MEDICALSHOP;
@@ -46,8 +46,7 @@ public class MedicalUI : MonoBehaviour {
 	
 	public void MedicalBtnResponse()
 	{
-		string name = BtnClick.btnname;
-		switch(name)
+		switch(BtnClick.btnname)
 		{
 			case "Close":
 				Show(false);
@@ -56,7 +55,7 @@ public class MedicalUI : MonoBehaviour {
 				break;
 			
 			case "Watch":
-				AdsManager.ShowRewardAds(5, ""+RewardItem.Medical);
+				AdsManager.ShowRewardAds((int)RewardItem.Medical, ""+RewardItem.Medical);
 				break;
 			
 			case "PayItem1":
