@@ -47,10 +47,9 @@ public class BBFull : MonoBehaviour
     {
         if (null != _Camera)
         {
-            float deltaTime = Time.deltaTime;
             // _Rot grows by _RotSpeed degrees per second, so a speed of 90 makes a quarter turn
             // each second.
-            _Rot += deltaTime * _RotSpeed;
+            _Rot += Time.deltaTime * _RotSpeed;
             
 
             Quaternion qRot = Quaternion.Euler(0, 0, _Rot);

@@ -187,10 +187,10 @@ public class GameManagerR {
 		}
 
 		//set ArmR.lsize
-		int armc=GameR.propManager.getCurSelectedGlovesCount();
-		if(armc>0){
-			PropR pr=GameR.propManager.getCurSelectedGloves();
-			ArmR.lSize=pr.power*AdjustGui.xScale;
+		int glovesCount=GameR.propManager.getCurSelectedGlovesCount();
+		if(glovesCount>0){
+			PropR gloves=GameR.propManager.getCurSelectedGloves();
+			ArmR.lSize=gloves.power*AdjustGui.xScale;
 		}else{
 			ArmR.lSize=20f*AdjustGui.xScale;
 		}

@@ -8,7 +8,7 @@ public class GamePlayR : MonoBehaviour
     public static GameSoundResPlayR gameSoundResPlay=null;
 
     bool bStartGame;
-    bool bGame;
+    bool bPrefabsSet;
 
     // Use this for initialization
     void Awake()
@@ -26,20 +26,20 @@ public class GamePlayR : MonoBehaviour
 
         if (GameR.gameManager.PlayCount == 0)
         {
-            if (GameR.weaponManager.getCurSelectedGun() == 0
-                || GameR.weaponManager.getCurSelectedGun() == 7)
+            if (GameR.weaponManager.getCurSelectedGun() == (int)GUNS.M16
+                || GameR.weaponManager.getCurSelectedGun() == (int)GUNS.deagle)
             {
-                GameR.weaponManager.EquipeGun(0);
-                GameR.weaponManager.EquipeGun(7);
+                GameR.weaponManager.EquipeGun((int)GUNS.M16);
+                GameR.weaponManager.EquipeGun((int)GUNS.deagle);
             }
         }
         else if (GameR.gameManager.PlayCount == 1)
         {
-            if (GameR.weaponManager.getCurSelectedGun() == 0
-                || GameR.weaponManager.getCurSelectedGun() == 7)
+            if (GameR.weaponManager.getCurSelectedGun() == (int)GUNS.M16
+                || GameR.weaponManager.getCurSelectedGun() == (int)GUNS.deagle)
             {
-                GameR.weaponManager.EquipeGun(7);
-                GameR.weaponManager.EquipeGun(0);
+                GameR.weaponManager.EquipeGun((int)GUNS.deagle);
+                GameR.weaponManager.EquipeGun((int)GUNS.M16);
             }
         }
         else
@@ -59,14 +59,14 @@ public class GamePlayR : MonoBehaviour
 
     void Start()
     {
-        if (GameR.weaponManager != null && !bGame)
+        if (GameR.weaponManager != null && !bPrefabsSet)
         {
 
             GameR.weaponManager.SetWeaponsPref(gameRes.weapons);
-            GameR.mapManager.setMapsRref(gameRes.maps);
+            GameR.mapManager.setMapsPref(gameRes.maps);
             GameR.propManager.SetDecoyPref(gameRes.decoy);
 
-            bGame = true;
+            bPrefabsSet = true;
             bStartGame = true;
         }
         if (bStartGame)

@@ -57,8 +57,8 @@ public class GameR : MonoBehaviour {
 	void Awake(){
 
 			GameManager.SetPackage(packageName);
-			GameImp tmp=new GameImp();
-			tmp.SetInterface(tmp);
+			GameImp gameImp=new GameImp();
+			gameImp.SetInterface(gameImp);
 			if(!GameManager.CheckPackage())
 			{
 				return;
@@ -126,11 +126,11 @@ public class GameR : MonoBehaviour {
 	
 	public void AddCoins(string coins){
 
-		int tmpC=int.Parse(coins);
+		int coinCount=int.Parse(coins);
 
-		PlayerRManager.player.setCoins(PlayerRManager.player.coins+tmpC);
+		PlayerRManager.player.setCoins(PlayerRManager.player.coins+coinCount);
 
-		ShowMessage.msg.showMsg("Got "+tmpC+" Coins.");
+		ShowMessage.msg.showMsg("Got "+coinCount+" Coins.");
 
 		if(Application.loadedLevel==0){
 			Store.storeScript.UpdateStore();

@@ -21,7 +21,7 @@ public class GameSoundManagerPlay : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameR.gameState != default(GameState))
+        if (GameR.gameState != GameState.GAMEPLAY)
         {
             if (!GameR.bSound)
             {

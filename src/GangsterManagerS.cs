@@ -75,7 +75,7 @@ public class GangsterManagerS : MonoBehaviour {
 		for(int i=0;i<count;i++){
 			//points[0] is the FreePoint itself
 			Transform p=points[points.Length>1?1+gCountMade%(points.Length-1):0];
-			GameObject go=Instantiate(prefab,p.position,p.rotation) as GameObject;
+			GameObject go=Instantiate(prefab,p.position,p.rotation);
 			go.tag="Gangsters";
 			gCountMade++;
 		}

@@ -23,14 +23,14 @@ public class GangsterS : MonoBehaviour
 	public GameObject shotGunObj;
 	public GameObject bfObj;
 	
-	private NavMeshAgent man;
+	private NavMeshAgent agent;
 	private Transform moveTarget;
 	private Transform hideTarget;
 	public static Transform[] gangsterPoints;
 	public static Transform[] hidePoints;
 	private int rewardCoins;
 	private static GameObject playerObj;
-	private float starTime;
+	private float startTime;
 
 
 
@@ -40,10 +40,10 @@ public class GangsterS : MonoBehaviour
 	private float attackforce = 5.0f;
 	private float hitPlayRandom = 0.5f;
 	
-	private float TIMELONG = 10.5f;
+	private float stateDuration = 10.5f;
 	private float shootTimeInterval = 10.0f;
 	private float beginShootTime;
-	private float bulletsPerClip = 20.0f;
+	private float bulletsInClip = 20.0f;
 	public static int fightingGCount = 1;
 	private static int hasFightingGCount = 0;
 	private static int readyFightGCount = 2;
@@ -72,12 +72,12 @@ public class GangsterS : MonoBehaviour
 		gunType = (GunType)Random.Range(0, 2);
 		if (gunType == GunType.Ak47) {
 			shotGunObj.SetActiveRecursively(false);
-			bulletsPerClip=20.0f;
+			bulletsInClip=20.0f;
 			shootPos = ak47ShootPos;
 		}else
 		{
 			ak47Obj.SetActiveRecursively(false);
-			bulletsPerClip=12.0f;
+			bulletsInClip=12.0f;
 			shootPos = shotGunShootPos;
 		}
 
@@ -90,44 +90,44 @@ public class GangsterS : MonoBehaviour
 			hidePoints = GameObject.FindGameObjectWithTag ("GenerateGangstersPoints").transform.Find("Map"+GameR.mapManager.curMapIndex).Find("Pos"+(GangsterManagerS.curSelectLevel-1)%GameR.mapManager.GetMapByIndex(GameR.mapManager.GetCurMapIndex()-1).playerPosCount).Find("HidePoint").GetComponentsInChildren<Transform> ();
 		}
 
-		man = GetComponent<NavMeshAgent> ();
+		agent = GetComponent<NavMeshAgent> ();
 		
 		BfTexture();
-		int i = GangsterManagerS.curSelectLevel; 
+		int level = GangsterManagerS.curSelectLevel; 
 		
-		defense = 1.0f - ((float)i) * 0.05f;
+		defense = 1.0f - level * 0.05f;
 		if (defense < 0.2f) {
 			defense = 0.2f;
 		}
 		defense = Random.Range (defense, 1.1f);
 
-		if (i <= 2) {
+		if (level <= 2) {
 			defense = 1.0f;
 		}
 		
-		moveFight = ((float)i) * 0.02f + 0.1f;
+		moveFight = level * 0.02f + 0.1f;
 		if (moveFight > 0.5f) {
 			moveFight = 0.5f;
 		}
 		moveFight = Random.Range (0.1f, moveFight);
 		
-		moveToMoveFight = ((float)i) * 0.05f + 0.1f;
+		moveToMoveFight = level * 0.05f + 0.1f;
 		if (moveToMoveFight >= 0.8f) {
 			moveToMoveFight = 0.8f;
 		}
 		moveToMoveFight = Random.Range (0.1f, moveToMoveFight);
 		
-		float q = 5.0f;
-		if (i <= 2) {
-			q = 2.5f;
+		float minAttackForce = 5.0f;
+		if (level <= 2) {
+			minAttackForce = 2.5f;
 		}
-		attackforce = ((float)i) * 0.2f + q;
+		attackforce = level * 0.2f + minAttackForce;
 		if (attackforce > 45.0f) {
 			attackforce = 45.0f;
 		}
-		attackforce = Random.Range (q, attackforce);
+		attackforce = Random.Range (minAttackForce, attackforce);
 		
-		hitPlayRandom = 0.45f + ((float)i) * 0.015f;
+		hitPlayRandom = 0.45f + level * 0.015f;
 		if (hitPlayRandom > 0.8f) {
 			hitPlayRandom = 0.8f;
 		}
@@ -150,7 +150,7 @@ public class GangsterS : MonoBehaviour
 	}
 	float DoPlayTime = 0.0f;
 	float DoNavTime = 0.0f;
-	int hitedCount = 0;
+	int hitCount = 0;
 	// Update is called once per fram
 	void Update ()
 	{
@@ -346,48 +346,48 @@ public class GangsterS : MonoBehaviour
 		case IDLE.Walk_Free:
 		case IDLE.RUN_ShotGun:
 		case IDLE.Walk_Free2:
-			man.Resume();
-			man.SetDestination (moveTarget.position);
+			agent.Resume();
+			agent.SetDestination (moveTarget.position);
 			if (gIdle == IDLE.RUN_ShotGun) {
-				man.speed = 3.5f;
+				agent.speed = 3.5f;
 			} else {
-				man.speed = 1.8f;
+				agent.speed = 1.8f;
 			}
-			if (Distance2Pos(transform.position, man.destination) < 1.0f){
+			if (Distance2Pos(transform.position, agent.destination) < 1.0f){
 				gIdle = (IDLE)Random.Range (2, 4);
 				moveTarget=null;
-				starTime=Time.time;
-				TIMELONG=Random.Range(2.0f,5.1f);
+				startTime=Time.time;
+				stateDuration=Random.Range(2.0f,5.1f);
 			}
 			break;
 		case IDLE.Walk_Free_AK47:
 		case IDLE.RUN_AK47:
 			
-			man.Resume ();
-			man.SetDestination (moveTarget.position);
+			agent.Resume ();
+			agent.SetDestination (moveTarget.position);
 			
 			if (gIdle == IDLE.RUN_AK47) {
-				man.speed = 3.5f;
+				agent.speed = 3.5f;
 			} else {
-				man.speed = 1.8f;
+				agent.speed = 1.8f;
 			}
 			
-			if (Distance2Pos(transform.position,man.destination) < 1.0f){
+			if (Distance2Pos(transform.position,agent.destination) < 1.0f){
 				gIdle =IDLE.Idle_Stand12;
 				moveTarget=null;
-				starTime=Time.time;
-				TIMELONG=Random.Range(2.0f,5.1f);
+				startTime=Time.time;
+				stateDuration=Random.Range(2.0f,5.1f);
 			}
 			break;
 		default:
-			man.Stop ();
-			if (starTime == 0.0f) {
-				starTime=Time.time;
-				TIMELONG=Random.Range(5.5f,10.5f);
+			agent.Stop ();
+			if (startTime == 0.0f) {
+				startTime=Time.time;
+				stateDuration=Random.Range(5.5f,10.5f);
 			}
-			if (Time.time - starTime >= TIMELONG) {
+			if (Time.time - startTime >= stateDuration) {
 				gIdle=IDLE.None;
-				starTime=0.0f;
+				startTime=0.0f;
 			}
 			break;
 		}
@@ -399,9 +399,9 @@ public class GangsterS : MonoBehaviour
 		if (!hideTarget) {
 			hideTarget = hidePoints [Random.Range (0, hidePoints.Length)].transform;
 		}
-		man.Resume ();
-		man.SetDestination (hideTarget.position);
-		if (Vector3.Distance (transform.position, man.destination) < 1.0f && !TowardPlayer2()) {
+		agent.Resume ();
+		agent.SetDestination (hideTarget.position);
+		if (Vector3.Distance (transform.position, agent.destination) < 1.0f && !TowardPlayer2()) {
 			gState = GangsterStateS.ReadyFight;
 		}
 	}
@@ -433,15 +433,15 @@ public class GangsterS : MonoBehaviour
 				Instantiate (GamePlayR.gameRes.lineEf, fireEffectParticleSystem.transform.position,
 				                        Quaternion.LookRotation (-fireEffectParticleSystem.transform.position + towardPlayer.position));
 			} else {
-				Vector3 ff = towardPlayer.position;
-				ff.y += Random.Range(-0.8f, 0.8f);
-				ff.x += Random.Range(-0.8f, 0.8f);
+				Vector3 missPos = towardPlayer.position;
+				missPos.y += Random.Range(-0.8f, 0.8f);
+				missPos.x += Random.Range(-0.8f, 0.8f);
 				
 				Instantiate (GamePlayR.gameRes.lineEf, fireEffectParticleSystem.transform.position,
-				                        Quaternion.LookRotation (-fireEffectParticleSystem.transform.position + ff));
+				                        Quaternion.LookRotation (-fireEffectParticleSystem.transform.position + missPos));
 			}
 			
-			bulletsPerClip -= 1.0f;
+			bulletsInClip -= 1.0f;
 			
 			beginShootTime = Time.time;
 			
@@ -452,7 +452,7 @@ public class GangsterS : MonoBehaviour
 				SendMessage ("GunShootSound");
 			}
 		}
-		if (bulletsPerClip <= 0.0f) {
+		if (bulletsInClip <= 0.0f) {
 			gState = GangsterStateS.Reload;
 			
 			beginShootTime = 0.0f;
@@ -468,14 +468,14 @@ public class GangsterS : MonoBehaviour
 	void ReloadComplete ()
 	{
 		if (gState != GangsterStateS.Die) {
-			bulletsPerClip = gunType == GunType.Ak47 ? 20 : 12; 
+			bulletsInClip = gunType == GunType.Ak47 ? 20 : 12; 
 			gState = GangsterStateS.Fighting;
 		} 
 	}
 	
 	void DoNavMeshAgentReadyFight ()
 	{
-		man.Stop ();
+		agent.Stop ();
 	}
 
 	void DoNavMeshAgentFighting ()
@@ -484,44 +484,44 @@ public class GangsterS : MonoBehaviour
 		case FIGHTING.Walk_ShootFront_AK47:
 		case FIGHTING.Run_ShootFront_AK47:
 		case FIGHTING.RUN_AK47:
-			man.Resume();
-			man.SetDestination (moveTarget.position);
+			agent.Resume();
+			agent.SetDestination (moveTarget.position);
 
 			if(gFighting == FIGHTING.Walk_ShootFront_AK47)
 			{
-				man.speed = 1.8f;
+				agent.speed = 1.8f;
 			}else
 			{
-				man.speed = 3.5f;
+				agent.speed = 3.5f;
 			}
 
-			if (Distance2Pos(transform.position,man.destination) < 1.0f){
+			if (Distance2Pos(transform.position,agent.destination) < 1.0f){
 				gFighting = (FIGHTING)Random.Range(6, 8);
 				moveTarget=null;
-				starTime=Time.time;
-				TIMELONG=Random.Range(5.1f,10.1f);
+				startTime=Time.time;
+				stateDuration=Random.Range(5.1f,10.1f);
 			}
 			setGunProperty();
 			break;
 		case FIGHTING.Walk_ShootFront_ShotGun:
 		case FIGHTING.Run_ShootFront_ShotGun:
 		case FIGHTING.RUN_ShotGun:
-			man.Resume();
-			man.SetDestination (moveTarget.position);
+			agent.Resume();
+			agent.SetDestination (moveTarget.position);
 			
 			if(gFighting == FIGHTING.Walk_ShootFront_ShotGun)
 			{
-				man.speed = 1.8f;
+				agent.speed = 1.8f;
 			}else
 			{
-				man.speed = 3.5f;
+				agent.speed = 3.5f;
 			}
 			
-			if (Distance2Pos(transform.position,man.destination) < 1.0f){
+			if (Distance2Pos(transform.position,agent.destination) < 1.0f){
 				gFighting = (FIGHTING)Random.Range(11, 13);
 				moveTarget=null;
-				starTime=Time.time;
-				TIMELONG=Random.Range(5.1f,10.1f);
+				startTime=Time.time;
+				stateDuration=Random.Range(5.1f,10.1f);
 			}
 			setGunProperty();
 			break;
@@ -529,22 +529,22 @@ public class GangsterS : MonoBehaviour
 		case FIGHTING.Run_ShootUp_AK47:
 		case FIGHTING.RUN_AK472:
 		{
-			man.Resume();
-			man.SetDestination (moveTarget.position);
+			agent.Resume();
+			agent.SetDestination (moveTarget.position);
 			
 			if(gFighting == FIGHTING.Walk_ShootUp_Ak47)
 			{
-				man.speed = 1.8f;
+				agent.speed = 1.8f;
 			}else
 			{
-				man.speed = 3.5f;
+				agent.speed = 3.5f;
 			}
 			
-			if (Distance2Pos(transform.position,man.destination) < 1.0f){
+			if (Distance2Pos(transform.position,agent.destination) < 1.0f){
 				gFighting = (FIGHTING)Random.Range(16, 18);
 				moveTarget=null;
-				starTime=Time.time;
-				TIMELONG=Random.Range(5.1f,10.1f);
+				startTime=Time.time;
+				stateDuration=Random.Range(5.1f,10.1f);
 			}
 			setGunProperty();
 			break;
@@ -553,22 +553,22 @@ public class GangsterS : MonoBehaviour
 		case FIGHTING.Run_ShootUp_ShotGun:
 		case FIGHTING.RUN_ShotGun2:
 		{
-			man.Resume();
-			man.SetDestination (moveTarget.position);
+			agent.Resume();
+			agent.SetDestination (moveTarget.position);
 			
 			if(gFighting == FIGHTING.Walk_ShootUp_ShotGun)
 			{
-				man.speed = 1.8f;
+				agent.speed = 1.8f;
 			}else
 			{
-				man.speed = 3.5f;
+				agent.speed = 3.5f;
 			}
 			
-			if (Distance2Pos(transform.position,man.destination) < 1.0f){
+			if (Distance2Pos(transform.position,agent.destination) < 1.0f){
 				gFighting = (FIGHTING)Random.Range(21, 23);
 				moveTarget=null;
-				starTime=Time.time;
-				TIMELONG=Random.Range(5.1f,10.1f);
+				startTime=Time.time;
+				stateDuration=Random.Range(5.1f,10.1f);
 			}
 			setGunProperty();
 			break;
@@ -582,14 +582,14 @@ public class GangsterS : MonoBehaviour
 		case FIGHTING.Stand_StootUp_ShotGun:
 		case FIGHTING.Crouch_ShootUp_ShotGun:
 		{
-			man.Stop ();
-			if (starTime == 0.0f) {
-				starTime=Time.time;
-				TIMELONG=Random.Range(5.5f,10.5f);
+			agent.Stop ();
+			if (startTime == 0.0f) {
+				startTime=Time.time;
+				stateDuration=Random.Range(5.5f,10.5f);
 			}
-			if (Time.time - starTime >= TIMELONG) {
+			if (Time.time - startTime >= stateDuration) {
 				gFighting=FIGHTING.None;
-				starTime=0.0f;
+				startTime=0.0f;
 			}
 			setGunProperty();
 			break;
@@ -609,13 +609,13 @@ public class GangsterS : MonoBehaviour
 		if (!playerObj) {
 			playerObj = GameObject.FindGameObjectWithTag ("Player");
 		}
-		if (starTime == 0.0f) {
-			starTime=Time.time;
-			TIMELONG=Random.Range(3.0f,5.0f);
+		if (startTime == 0.0f) {
+			startTime=Time.time;
+			stateDuration=Random.Range(3.0f,5.0f);
 		}
-		if (Time.time - starTime >= TIMELONG) {
+		if (Time.time - startTime >= stateDuration) {
 			moveTarget=null;
-			starTime=0.0f;
+			startTime=0.0f;
 		}
 		switch(gFindingPlayer)
 		{
@@ -624,16 +624,16 @@ public class GangsterS : MonoBehaviour
 
 			if(moveTarget)
 			{
-				man.Resume();
-				man.SetDestination (moveTarget.position);
+				agent.Resume();
+				agent.SetDestination (moveTarget.position);
 			}
 			
 			if(gFindingPlayer == FINDINGPLAYER.Hide_Stand_Walk_AK47)
 			{
-				man.speed = 1.8f;
+				agent.speed = 1.8f;
 			}else
 			{
-				man.speed = 3.5f;
+				agent.speed = 3.5f;
 			}
 			
 			if(FindPlayer())
@@ -641,11 +641,11 @@ public class GangsterS : MonoBehaviour
 				gState = GangsterStateS.Fighting;
 				gFighting = (FIGHTING)Random.Range(6, 8);
 				moveTarget=null;
-				starTime=Time.time;
-				TIMELONG=Random.Range(5.1f,10.1f);
+				startTime=Time.time;
+				stateDuration=Random.Range(5.1f,10.1f);
 			}
 			
-			if(Distance2Pos(transform.position,man.destination) < 1.0f){
+			if(Distance2Pos(transform.position,agent.destination) < 1.0f){
 				moveTarget=null;
 			}
 			setGunProperty();
@@ -654,16 +654,16 @@ public class GangsterS : MonoBehaviour
 		case FINDINGPLAYER.RUN_ShotGun:
 			if(moveTarget)
 			{
-				man.Resume();
-				man.SetDestination (moveTarget.position);
+				agent.Resume();
+				agent.SetDestination (moveTarget.position);
 			}
 			
 			if(gFindingPlayer == FINDINGPLAYER.Hide_Stand_Walk_ShotGun)
 			{
-				man.speed = 1.8f;
+				agent.speed = 1.8f;
 			}else
 			{
-				man.speed = 3.5f;
+				agent.speed = 3.5f;
 			}
 			
 			if(FindPlayer())
@@ -671,11 +671,11 @@ public class GangsterS : MonoBehaviour
 				gState = GangsterStateS.Fighting;
 				gFighting = (FIGHTING)Random.Range(11, 13);
 				moveTarget=null;
-				starTime=Time.time;
-				TIMELONG=Random.Range(5.1f,10.1f);
+				startTime=Time.time;
+				stateDuration=Random.Range(5.1f,10.1f);
 			}
 			
-			if(Distance2Pos(transform.position,man.destination) < 1.0f){
+			if(Distance2Pos(transform.position,agent.destination) < 1.0f){
 				moveTarget=null;
 			}
 			setGunProperty();
@@ -687,17 +687,17 @@ public class GangsterS : MonoBehaviour
 	void DoNavMeshAgent ()
 	{
 		if (!moveTarget) {
-			Transform mt;
+			Transform point;
 			if(Random.value >0.5f)
 			{
-			mt = gangsterPoints [Random.Range (0, gangsterPoints.Length)];
+			point = gangsterPoints [Random.Range (0, gangsterPoints.Length)];
 			}else
 			{
-			mt = hidePoints [Random.Range (0, hidePoints.Length)];
+			point = hidePoints [Random.Range (0, hidePoints.Length)];
 			}
-			if(mt)
+			if(point)
 			{
-				moveTarget = mt.transform;
+				moveTarget = point.transform;
 			}
 		}
 		
@@ -767,15 +767,15 @@ public class GangsterS : MonoBehaviour
 				gState = GangsterStateS.Fighting;
 			}
 			
-			hitedCount ++;
+			hitCount ++;
 			Killed (bHitHead);
 		}
 	}
 
-	protected void RoleDIe ()
+	protected void RoleDie ()
 	{
 		int addCoins=0;
-		addCoins= NumericalZombieModeManager.rewardCoins(hitedCount);
+		addCoins= NumericalZombieModeManager.rewardCoins(hitCount);
 		GameManagerR.rewardCoins +=addCoins;
 		PlayerRManager.player.coins+=addCoins;
 		QDT.qdt.ShowCoins(addCoins);
@@ -804,14 +804,14 @@ public class GangsterS : MonoBehaviour
 			GameSoundResPlayR.gameSoundResPlayR. PlayNiceSound ();
 		}
 		GameSoundResPlayR.gameSoundResPlayR. PlayMoneyTake ();
-		RoleDIe ();
+		RoleDie ();
 		GangsterManagerS.gCountKilled_DefaultMode++;
 		QDT.qdt.showEnemyBlood (0.0f);
 		this.gameObject.tag = "GangstersDeath";
-		man.Stop ();
-		if (man) {
-			Destroy (man);
-			man = null;
+		agent.Stop ();
+		if (agent) {
+			Destroy (agent);
+			agent = null;
 		}
 		
 		if (gState == GangsterStateS.Fighting || gState == GangsterStateS.Reload) {
@@ -864,11 +864,11 @@ public class GangsterS : MonoBehaviour
 			
 			break;
 		case IDLE.RUN_AK47:
-			man.speed=3.5f;
+			agent.speed=3.5f;
 			SendMessage ("playAnimByName", "run_AK47",SendMessageOptions.DontRequireReceiver);
 			break;
 		case IDLE.RUN_ShotGun:
-			man.speed=3.5f;
+			agent.speed=3.5f;
 			SendMessage ("playAnimByName", "run_ShotGun",SendMessageOptions.DontRequireReceiver);
 			break;
 		}
@@ -900,19 +900,19 @@ public class GangsterS : MonoBehaviour
 	{
 		switch (gHide) {
 		case HIDE.Hide_Stand_Walk_ShotGun:
-			man.speed=1.8f;
+			agent.speed=1.8f;
 			SendMessage ("playAnimByName", "hide_stand_walk_ShotGun",SendMessageOptions.DontRequireReceiver);
 			break;
 		case HIDE.Hide_Stand_Walk_AK47:
-			man.speed=1.8f;
+			agent.speed=1.8f;
 			SendMessage ("playAnimByName", "hide_stand_walk_AK47",SendMessageOptions.DontRequireReceiver);
 			break;
 		case HIDE.RUN_AK47:
-			man.speed=3.5f;
+			agent.speed=3.5f;
 			SendMessage ("playAnimByName", "run_AK47",SendMessageOptions.DontRequireReceiver);
 			break;
 		case HIDE.RUN_ShotGun:
-			man.speed=3.5f;
+			agent.speed=3.5f;
 			SendMessage ("playAnimByName", "run_ShotGun",SendMessageOptions.DontRequireReceiver);
 			break;
 		}
@@ -921,19 +921,19 @@ public class GangsterS : MonoBehaviour
 	{
 		switch (gFindingPlayer) {
 		case FINDINGPLAYER.Hide_Stand_Walk_ShotGun:
-			man.speed=1.8f;
+			agent.speed=1.8f;
 			SendMessage ("playAnimByName", "hide_stand_walk_ShotGun",SendMessageOptions.DontRequireReceiver);
 			break;
 		case FINDINGPLAYER.Hide_Stand_Walk_AK47:
-			man.speed=1.8f;
+			agent.speed=1.8f;
 			SendMessage ("playAnimByName", "hide_stand_walk_AK47",SendMessageOptions.DontRequireReceiver);
 			break;
 		case FINDINGPLAYER.RUN_AK47:
-			man.speed=3.5f;
+			agent.speed=3.5f;
 			SendMessage ("playAnimByName", "run_AK47",SendMessageOptions.DontRequireReceiver);
 			break;
 		case FINDINGPLAYER.RUN_ShotGun:
-			man.speed=3.5f;
+			agent.speed=3.5f;
 			SendMessage ("playAnimByName", "run_ShotGun",SendMessageOptions.DontRequireReceiver);
 			break;
 		}
@@ -1064,12 +1064,12 @@ public class GangsterS : MonoBehaviour
 		Vector3 dir = towardPlayer.position - transform.position;
 		dir.y = 0;
 		
-		Quaternion temp = Quaternion.LookRotation (dir, Vector3.up);
-		Vector3 rotionCur = transform.rotation.eulerAngles;
+		Quaternion lookRot = Quaternion.LookRotation (dir, Vector3.up);
+		Vector3 rotationCur = transform.rotation.eulerAngles;
 		
-		transform.rotation = Quaternion.Slerp (transform.rotation, temp, Time.deltaTime * 5.0f);
-		rotionCur -= transform.rotation.eulerAngles;
-		if (Mathf.Abs (rotionCur.y) > 0.1f) {
+		transform.rotation = Quaternion.Slerp (transform.rotation, lookRot, Time.deltaTime * 5.0f);
+		rotationCur -= transform.rotation.eulerAngles;
+		if (Mathf.Abs (rotationCur.y) > 0.1f) {
 			return true;
 		}
 		return false;
@@ -1082,8 +1082,8 @@ public class GangsterS : MonoBehaviour
 		Vector3 dir = towardPlayer.position - transform.position;
 		dir.y = 0;
 		
-		Quaternion temp = Quaternion.LookRotation (dir, Vector3.up);
-		transform.rotation = Quaternion.Slerp (transform.rotation, temp, Time.deltaTime * 10.0f);
+		Quaternion lookRot = Quaternion.LookRotation (dir, Vector3.up);
+		transform.rotation = Quaternion.Slerp (transform.rotation, lookRot, Time.deltaTime * 10.0f);
 		return false;
 	}
 
@@ -1097,10 +1097,10 @@ public class GangsterS : MonoBehaviour
 		if (!towardPlayer) {
 			towardPlayer = GameObject.FindGameObjectWithTag ("TowardTo").transform;
 		}
-		Vector3 dir = towardPlayer.position;
+		Vector3 playerPos = towardPlayer.position;
 		RaycastHit hit ;
 		
-		if (Physics.Linecast (shootPos.position, dir, out hit))
+		if (Physics.Linecast (shootPos.position, playerPos, out hit))
 		{
 			if(hit.collider.gameObject.tag != "Player"){
 				gState = GangsterStateS.FindingPlayer;

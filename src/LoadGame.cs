@@ -10,11 +10,11 @@ public class LoadGame : MonoBehaviour
 	public Transform game;
 	void Start () 
 	{
-		GameObject g = GameObject.FindGameObjectWithTag("GamePlay");
-		if(g==null)
+		GameObject existingGame = GameObject.FindGameObjectWithTag("GamePlay");
+		if(existingGame==null)
 		{
-			Transform t = (Transform)Transform.Instantiate(game, game.position, game.rotation);
-            t.name = "Game4";
+			Transform clone = Transform.Instantiate(game, game.position, game.rotation);
+            clone.name = "Game4";
 		}
 	}
 	

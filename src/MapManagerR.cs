@@ -40,64 +40,64 @@ public class MapManagerR {
 	}
 	public void InitMaps()
 	{
-		MapR map1 = new MapR ();
-        map1.setName("Sea Fortress");
-		map1.setIndex (0);
-		map1.setPrice (20000);
-		map1.setSpriteName ("map1");
-		map1.playerPosCount=9;
-        map1.Active = true;
-        map1.posPlayerAtUp=posPlayerAtUpMap1;
-        map1.posPlayerMove=posPlayerMoveMap1;
-        map1.price=0.99f;
-        map1.watchAdCount=3;
-        map1.initMap();
-        this.maps.Add (map1);
-		map1 = new MapR ();
-        map1.setName("Federal Prison");
-		map1.setIndex (1);
-		map1.setPrice (20000);
-		map1.setSpriteName ("map2");
-		map1.playerPosCount=9;
-		map1.Active = true;
-        map1.price=1.99f;
-        map1.watchAdCount=3;
-        map1.passedLevel=7;
-        map1.posPlayerAtUp=posPlayerAtUpMap2;
-        map1.posPlayerMove=posPlayerMoveMap2;
-        map1.initMap();
-        this.maps.Add (map1);
-		map1 = new MapR ();
-        map1.setName("Dungeon");
-		map1.setIndex (2);
-		map1.setPrice (20000);
-		map1.setSpriteName ("map3");
-		map1.playerPosCount=9;
-		map1.posPlayerAtUp [0] = true;
-		map1.Active = true;
-        map1.price=2.99f;
-        map1.watchAdCount=4;
-        map1.passedLevel=14;
-        map1.posPlayerAtUp=posPlayerAtUpMap3;
-        map1.posPlayerMove=posPlayerMoveMap3;
-        map1.initMap();
-        this.maps.Add (map1);
-		map1 = new MapR ();
-        map1.setName("Command Post");
-		map1.setIndex (3);
-		map1.setPrice (21000);
-		map1.setSpriteName ("map4");
-		map1.playerPosCount=9;
-		map1.posPlayerAtUp [1] = true;
-		map1.posPlayerAtUp [3] = true;
-		map1.Active = true;
-        map1.price=3.99f;
-        map1.watchAdCount=6;
-        map1.passedLevel=20;
-        map1.posPlayerAtUp=posPlayerAtUpMap4;
-        map1.posPlayerMove=posPlayerMoveMap4;
-        map1.initMap();
-        this.maps.Add (map1);
+		MapR map = new MapR ();
+        map.setName("Sea Fortress");
+		map.setIndex (0);
+		map.setPrice (20000);
+		map.setSpriteName ("map1");
+		map.playerPosCount=9;
+        map.Active = true;
+        map.posPlayerAtUp=posPlayerAtUpMap1;
+        map.posPlayerMove=posPlayerMoveMap1;
+        map.price=0.99f;
+        map.watchAdCount=3;
+        map.initMap();
+        this.maps.Add (map);
+		map = new MapR ();
+        map.setName("Federal Prison");
+		map.setIndex (1);
+		map.setPrice (20000);
+		map.setSpriteName ("map2");
+		map.playerPosCount=9;
+		map.Active = true;
+        map.price=1.99f;
+        map.watchAdCount=3;
+        map.passedLevel=7;
+        map.posPlayerAtUp=posPlayerAtUpMap2;
+        map.posPlayerMove=posPlayerMoveMap2;
+        map.initMap();
+        this.maps.Add (map);
+		map = new MapR ();
+        map.setName("Dungeon");
+		map.setIndex (2);
+		map.setPrice (20000);
+		map.setSpriteName ("map3");
+		map.playerPosCount=9;
+		map.posPlayerAtUp [0] = true;
+		map.Active = true;
+        map.price=2.99f;
+        map.watchAdCount=4;
+        map.passedLevel=14;
+        map.posPlayerAtUp=posPlayerAtUpMap3;
+        map.posPlayerMove=posPlayerMoveMap3;
+        map.initMap();
+        this.maps.Add (map);
+		map = new MapR ();
+        map.setName("Command Post");
+		map.setIndex (3);
+		map.setPrice (21000);
+		map.setSpriteName ("map4");
+		map.playerPosCount=9;
+		map.posPlayerAtUp [1] = true;
+		map.posPlayerAtUp [3] = true;
+		map.Active = true;
+        map.price=3.99f;
+        map.watchAdCount=6;
+        map.passedLevel=20;
+        map.posPlayerAtUp=posPlayerAtUpMap4;
+        map.posPlayerMove=posPlayerMoveMap4;
+        map.initMap();
+        this.maps.Add (map);
 
 		MapR test5 = new MapR ();
         test5.setName("map5");
@@ -136,7 +136,7 @@ public class MapManagerR {
             ((MapR)maps[i]).Active=true;
         }
      }
-    public void setMapsRref(GameObject[] mapsO)
+    public void setMapsPref(GameObject[] mapsO)
     {
         for (int i = 0; i < mapsO.Length; i++)
         {
@@ -146,10 +146,9 @@ public class MapManagerR {
     public MapR curUnlockMap;
 	public int getZombieModeMap(int level)
 	{
-        int i=((level-1)%10);
-		return mapMaping[i]+1;
+		return mapMaping[(level-1)%10]+1;
 	}
-    public void CheckUnlLockMap(int level)
+    public void CheckUnlockMap(int level)
     {
         MapR map = (MapR)this.maps[1];
         if (!map.Active &&  level>= map.passedLevel)

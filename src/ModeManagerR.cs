@@ -185,7 +185,7 @@ public class ModeManagerR {
     }
     public void setSniperModeLevel(int mapindex, int level)
     {
-        GameR.mapManager.CheckUnlLockMap(level);
+        GameR.mapManager.CheckUnlockMap(level);
         PlayerPrefs.SetInt(SniperModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, level);
     }
     public void CreateModeRoles()

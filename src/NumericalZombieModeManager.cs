@@ -33,8 +33,8 @@ public class NumericalZombieModeManager {
 	}
 
 	//coins for a kill: the fewer hits it took, the more coins
-	public static int rewardCoins(int hitedCount)
+	public static int rewardCoins(int hitCount)
 	{
-		return Mathf.Max(10, 60 - 10 * hitedCount);
+		return Mathf.Max(10, 60 - 10 * hitCount);
 	}
 }

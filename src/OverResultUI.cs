@@ -73,11 +73,11 @@ public class OverResultUI : MonoBehaviour
 
 	public void ShowCtnBtn()
 	{
-		// ShowCtnBtn2 is handed to the ad call as the step to run for moving past the result.
-		AdsManager.ShowFullAds(ShowCtnBtn2, true);
+		// LeaveResult is handed to the ad call as the step to run for moving past the result.
+		AdsManager.ShowFullAds(LeaveResult, true);
 	}
 
-	void ShowCtnBtn2()
+	void LeaveResult()
 	{
 		Show(false, false,0);
 		

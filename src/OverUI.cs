@@ -169,7 +169,7 @@ public class OverUI : MonoBehaviour {
                 AdsManager.ShowFullAds(ShowMore, true);
                 break;
             case "GetFreeCoins":
-                AdsManager.ShowRewardAds(11, string.Empty + RewardItem.RewardX10Coins);
+                AdsManager.ShowRewardAds((int)RewardItem.RewardX10Coins, string.Empty + RewardItem.RewardX10Coins);
                 break;
             case "WpReco":
                 // Acts only when the small recommendation holds a gun: that view is closed and the
@@ -318,23 +318,23 @@ public class OverUI : MonoBehaviour {
                 time.text = string.Empty + (int)(Time.time - GangsterQModeManager.playTime);
 
 
-                int cg = GameManagerR.rewardCoins;
-                if (GameR.modeManager.curMode == 0) {
-                    reward.text = string.Empty + cg;
+                int rewardCoins = GameManagerR.rewardCoins;
+                if (GameR.modeManager.curMode == GameMode.CompetitiveMode) {
+                    reward.text = string.Empty + rewardCoins;
                     
                     PlayerRManager.player.setCTJ(GameR.gameManager.bWin, GangsterQModeManager.killedCount, GangsterQModeManager.headshots);
                 } else if (GameR.modeManager.curMode == GameMode.SniperMode) {
-                    reward.text = string.Empty + cg;
+                    reward.text = string.Empty + rewardCoins;
                     
                     PlayerRManager.player.setSTJ(GameR.gameManager.bWin, GangsterQModeManager.killedCount, GangsterQModeManager.headshots);
                 } else if (GameR.modeManager.curMode == GameMode.KnifeMode ) {
-                    reward.text = string.Empty + cg;
+                    reward.text = string.Empty + rewardCoins;
                    
                     PlayerRManager.player.setKTJ(GameR.gameManager.bWin, GangsterQModeManager.killedCount, GangsterQModeManager.headshots);
                 }
                 levelObj.SetActive(false);
 
-                PlayerRManager.player.setCoins(PlayerRManager.player.coins + cg);
+                PlayerRManager.player.setCoins(PlayerRManager.player.coins + rewardCoins);
 
                 if (GameR.gameManager.bWin) {
                     player = PlayerRManager.player;
@@ -403,8 +403,8 @@ public class OverUI : MonoBehaviour {
 
                     // The saved star count for this mode, map slot and level is only raised here.
                     // For example, a stored 3 stays when this run earns 2.
-                    int oldLv = GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex - 1, ZombieQModeManager.curSelectLevel);
-                    if (starvalue > oldLv) {
+                    int oldStars = GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex - 1, ZombieQModeManager.curSelectLevel);
+                    if (starvalue > oldStars) {
                         GameR.modeManager.setStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex - 1, ZombieQModeManager.curSelectLevel, starvalue);
                     }
                     // Advanced after the stars are saved, so the record is kept under the level
@@ -469,8 +469,8 @@ public class OverUI : MonoBehaviour {
                         Invoke("ShowCBtn", 2);
                     }
 
-                    int oldLv = GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, BreakBombModeManager.curSelectLevel);
-                    if (starvalue > oldLv) {
+                    int oldStars = GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, BreakBombModeManager.curSelectLevel);
+                    if (starvalue > oldStars) {
                         GameR.modeManager.setStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex-1, BreakBombModeManager.curSelectLevel, starvalue);
                     }
                     BreakBombModeManager.curSelectLevel++;
@@ -516,8 +516,8 @@ public class OverUI : MonoBehaviour {
                         Invoke("ShowCBtn", 2);
                     }
 
-                    int oldLv = GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1, HostageRescueModeManager.curSelectLevel);
-                    if (starvalue > oldLv) {
+                    int oldStars = GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1, HostageRescueModeManager.curSelectLevel);
+                    if (starvalue > oldStars) {
                         GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1, HostageRescueModeManager.curSelectLevel, starvalue);
                     }
                     HostageRescueModeManager.curSelectLevel++;
@@ -552,10 +552,10 @@ public class OverUI : MonoBehaviour {
     /// Entry point when a match ends. It counts the match toward the rating prompt, stores the
     /// reason that ShowOverWait reads, and hands the result to OverResultUI.
     /// </summary>
-    public void ShowGameOver(int rs) {
+    public void ShowGameOver(int endReason) {
         AudioManager.Instance.PlayMenu();
         GameR.gameManager.PlayCount++;
-        reason = rs;
+        reason = endReason;
         GameR.SetGameState(GameState.QGAMEOVER);
         PlayUI.playUIScript.ShowPlay(false);
         DefenseUI.result = GameR.gameManager.bWin ? 0 : 1;//0,win//1,lose

@@ -91,7 +91,7 @@ public class PlayUI : MonoBehaviour {
 		if(!pref){
 			return;
 		}
-		curWpObj=Instantiate(pref) as GameObject;
+		curWpObj=Instantiate(pref);
 		GameObject cam=GameObject.FindGameObjectWithTag("FPSCamera");
 		if(cam){
 			curWpObj.transform.parent=cam.transform;

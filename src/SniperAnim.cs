@@ -42,7 +42,7 @@ public class SniperAnim : MonoBehaviour
         }
 
 
-        if (PlayerRManager.player.curSelectedGun == 1)
+        if (PlayerRManager.player.curSelectedGun == (int)GUNS.AWP)
         {
             bShoot = true;
             Invoke("m3Insert", 0.1f);

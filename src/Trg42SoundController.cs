@@ -3,7 +3,7 @@ public class Trg42SoundController : MonoBehaviour
 {
     public AudioClip Shoot;
     private AudioSource gunAudio;
-    private AudioSource gunAudio2;
+    private AudioSource shootAudio;
     public AudioClip clipin;
     public AudioClip clipout;
     public AudioClip boltpull;
@@ -15,12 +15,12 @@ public class Trg42SoundController : MonoBehaviour
         gunAudio.playOnAwake = false;
         gunAudio.clip = Shoot;
         gunAudio.volume = 1;		// new audio level ^^
-        gunAudio2 = gameObject.AddComponent<AudioSource>();
-        gunAudio2.loop = false;
-        gunAudio2.playOnAwake = false;
-        gunAudio2.clip = Shoot;
-        gunAudio2.volume = 1;		// new audio level ^^
-        gunAudio2.clip = Shoot;
+        shootAudio = gameObject.AddComponent<AudioSource>();
+        shootAudio.loop = false;
+        shootAudio.playOnAwake = false;
+        shootAudio.clip = Shoot;
+        shootAudio.volume = 1;		// new audio level ^^
+        shootAudio.clip = Shoot;
     }
 
 
@@ -33,7 +33,7 @@ public class Trg42SoundController : MonoBehaviour
     public void ShootSound()
     {
         if (!GameR.bSound) return;
-        gunAudio2.Play();
+        shootAudio.Play();
         Invoke("JujiBoltpullSound", 0.6f);
     }
 

@@ -35,7 +35,7 @@ public class WeaponAnimR : MonoBehaviour
 
     public void reload()
     {
-        if (PlayerRManager.player.curSelectedGun == 12)
+        if (PlayerRManager.player.curSelectedGun == Weapon.WEAPON_BOMB)
         {
             bShoot = false;
             return;
@@ -58,7 +58,7 @@ public class WeaponAnimR : MonoBehaviour
 
     public void draw()
     {
-        if (PlayerRManager.player.curSelectedGun == 12)
+        if (PlayerRManager.player.curSelectedGun == Weapon.WEAPON_BOMB)
         {
             DeployBomb();
         }
@@ -74,7 +74,7 @@ public class WeaponAnimR : MonoBehaviour
 
     public void shoot1()
     {
-        if (PlayerRManager.player.curSelectedGun == 12)
+        if (PlayerRManager.player.curSelectedGun == Weapon.WEAPON_BOMB)
         {
             PullinBomb();
         }
