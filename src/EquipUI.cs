@@ -180,7 +180,7 @@ public class EquipUI : MonoBehaviour {
 			 PropR pr=props[i] as PropR;
              //隐藏wpItem
              propItemTran.gameObject.SetActive(false);
-             Transform  ins= Instantiate(propItemTran, propItemTran.position, propItemTran.rotation) as Transform;
+             Transform  ins= Instantiate(propItemTran, propItemTran.position, propItemTran.rotation);
              ins.parent = propItemTran.parent;
              Vector3 vec = propItemTran.localPosition;
              vec.y = vec.y - i * 100;
@@ -222,10 +222,9 @@ public class EquipUI : MonoBehaviour {
          propItemsArray.Clear();
 		    //隐藏wpItem
            propItemTran.gameObject.SetActive(false);
-           Transform  ins= Instantiate(propItemTran, propItemTran.position, propItemTran.rotation) as Transform;
+           Transform  ins= Instantiate(propItemTran, propItemTran.position, propItemTran.rotation);
            ins.parent = propItemTran.parent;
            Vector3 vec = propItemTran.localPosition;
-           vec.y = vec.y - 0 * 100;
            ins.localPosition = vec;
            ins.localScale = propItemTran.localScale;
            ins.gameObject.SetActive(true);
@@ -250,7 +249,7 @@ public class EquipUI : MonoBehaviour {
 			    else
 				equip.text="Equip";
 			 
-           ins.name = "Frame" + 0;
+           ins.name = "Frame0";
            propItemsArray.Add(ins);
 	}
 	
@@ -321,12 +320,12 @@ public class EquipUI : MonoBehaviour {
 		 }
 		 
 		 WeaponR weaponR=GameR.weaponManager.GetWeapon(GameR.weaponManager.getCurSelectedMainGun());
-		 UISprite weapon_main_sprite=equipProps[5].Find("prop").GetComponent<UISprite>();
-		 weapon_main_sprite.spriteName=weaponR.spriteName;
+		 UISprite weapon_sprite=equipProps[5].Find("prop").GetComponent<UISprite>();
+		 weapon_sprite.spriteName=weaponR.spriteName;
 		 
 		 weaponR=GameR.weaponManager.GetWeapon(GameR.weaponManager.getCurSelectedSubGun());
-		 weapon_main_sprite=equipProps[6].Find("prop").GetComponent<UISprite>();
-		 weapon_main_sprite.spriteName=weaponR.spriteName;
+		 weapon_sprite=equipProps[6].Find("prop").GetComponent<UISprite>();
+		 weapon_sprite.spriteName=weaponR.spriteName;
 	}
 	void OnDestroy(){
 		equipUIScript=null;

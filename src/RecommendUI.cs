@@ -42,7 +42,7 @@ public class RecommendUI : MonoBehaviour {
     /// Weapon currently recommended, read by Buy, Watch, Reward and Pay.
     /// </summary>
     GUNS curTjWp;
-    ArrayList al = new ArrayList();
+    ArrayList lockedGuns = new ArrayList();
 	// Use this for initialization
 	void Start () {
         recommendUIObj.SetActive(false);
@@ -77,16 +77,16 @@ public class RecommendUI : MonoBehaviour {
 	/// True picks a new random locked weapon. False keeps curTjWp and only refreshes its labels,
 	/// which Reward uses after a partial ad watch.
 	/// </summary>
-	private void UpdateRecommand(bool bRandow = true)
+	private void UpdateRecommand(bool bRandom = true)
 	{
-		int i;
-		if(bRandow)
+		int gunIndex;
+		if(bRandom)
 		{
-			i=ShowRandowGun();
+			gunIndex=ShowRandowGun();
 		}
 		else
 		{
-			i = (int) curTjWp;
+			gunIndex = (int) curTjWp;
 		}
 		//加载主武器和副武器
 		if(GameR.weaponManager.GetWeapon(GameR.weaponManager.getCurSelectedSubGun()).active)
@@ -128,7 +128,7 @@ public class RecommendUI : MonoBehaviour {
             recommendUIObj.transform.Find("Wp1/none").gameObject.SetActive(true);
         }
 		//加载推荐武器
-		if( i==-1)
+		if( gunIndex==-1)
 		{
 			// -1 means weapons 0 to 11 are all active, so the panel is hidden and curTjWp keeps
 			// its old value.
@@ -138,7 +138,7 @@ public class RecommendUI : MonoBehaviour {
 		{
 			recommand.gameObject.SetActive(true);
 			preTjGun=curTjWp;
-			curTjWp=(GUNS)i;
+			curTjWp=(GUNS)gunIndex;
             WeaponR w = GameR.weaponManager.GetWeapon((int)curTjWp);
             watchVideo.text=string.Format(StringLc.WatchVideo,w.watchAds)+" "+StringLc.UnlockGun;
             watchedVideo.text=string.Format(StringLc.WatchedVideo, w.WatchedAds);
@@ -239,23 +239,23 @@ public class RecommendUI : MonoBehaviour {
 	//返回随机枪械的序号
 	public int ShowRandowGun()
 	{
-		al.Clear();
+		lockedGuns.Clear();
 		for(int i=0;i<12;i++)
 		{
 			if(!GameR.weaponManager.GetWeapon(i).active)
 			{
-				al.Add(i);
+				lockedGuns.Add(i);
 			}
 		}
-        int i0=-1;
-		if(al.Count>0)
+        int targetGun=-1;
+		if(lockedGuns.Count>0)
 		{
 			
 			// Range with int bounds excludes the maximum, so every entry can be picked. Example:
 			// locked {2, 7} gives Count 2, so the result is 2 or 7.
-			i0=(int)al[UnityEngine.Random.Range(0,al.Count)];
+			targetGun=(int)lockedGuns[UnityEngine.Random.Range(0,lockedGuns.Count)];
 		}
-		return i0;
+		return targetGun;
 
 		//返回-1表示所有枪都可用，不需要显示推荐武器
 	}

@@ -12,7 +12,7 @@ public class StartGift : MonoBehaviour {
     public static StartGift startGiftScript;
     public GameObject startGiftObj;
 	private GameState preGameState;
-    UITweener ts;
+    UITweener tweener;
      void OnEnable()
 	{
         if (startGiftObj != null) return;
@@ -26,14 +26,14 @@ public class StartGift : MonoBehaviour {
 
         startGiftScript = this;
         startGiftObj.SetActive(false);
-        ts = startGiftObj.GetComponent<UITweener>();
+        tweener = startGiftObj.GetComponent<UITweener>();
 	}
     public void Show(bool bShow)
 	{
         if(bShow)
 		{
-		    ts.ResetToBeginning();
-            ts.PlayForward();
+		    tweener.ResetToBeginning();
+            tweener.PlayForward();
 			AdsManager.HideBanner();
 			preGameState=GameR.gameState;
 			GameR.gameState=GameState.STARTGIFT;

@@ -541,7 +541,7 @@ public class Store : MonoBehaviour
 		}//Watch to unlock
 		else if ("Watch".Equals(btnName))
 		{
-			AdsManager.ShowRewardAds(8, null);
+			AdsManager.ShowRewardAds((int)RewardItem.WpFromStore, null);
 		}//try gun
 		else if ("TryGun".Equals(btnName))
 		{
@@ -565,11 +565,11 @@ public class Store : MonoBehaviour
 	{
 		if ("CoinsButton".Equals(BtnClick.btnname))
 		{
-			AdsManager.ShowRewardAds(0);
+			AdsManager.ShowRewardAds((int)RewardItem.None);
 		}
 		else if ("WatchAdButton".Equals(BtnClick.btnname))
 		{
-			AdsManager.ShowRewardAds(14);
+			AdsManager.ShowRewardAds((int)RewardItem.Default);
 		}
 	}
 
@@ -612,9 +612,9 @@ public class Store : MonoBehaviour
 
 	public int getClips5Price()
 	{
-		WeaponR curWeapon0 = GameR.weaponManager.GetWeapon(curSWp);
+		WeaponR curWeapon = GameR.weaponManager.GetWeapon(curSWp);
 
-		return 5 * curWeapon0.clipPrice;
+		return 5 * curWeapon.clipPrice;
 	}
 
 	public void DefenseBtnResponse(string btnName = null)
@@ -654,7 +654,7 @@ public class Store : MonoBehaviour
 					// Loads an effect from Resources at effectPos and parents it there so it
 					// follows that transform.
 					GameObject explosionEffect = (GameObject)Instantiate(Resources.Load("Effects/Emitted_PF_05"),
-										effectPos.transform.position, effectPos.transform.rotation) as GameObject;
+										effectPos.transform.position, effectPos.transform.rotation);
 					explosionEffect.transform.parent = effectPos.transform;
 				}
 				break;

@@ -174,20 +174,20 @@ public class StoreFps1 : MonoBehaviour
         {
             // Takes the highest of 30% of CWin and the BreakBomb and HostageRescue levels across
             // five maps. For example, a CWin of 10 gives 3, and a bomb level of 4 then wins.
-            int cwin = 0;
+            int maxLevel = 0;
             for (int i = 0; i < 5; i++)
             {
                 // getCTJ takes the 1-based map number i + 1 and is called before CWin is read,
                 // while the mode manager calls take the 0-based index i.
                 PlayerRManager.player.getCTJ(i + 1);
-                if (cwin < (int)(PlayerRManager.player.CWin * 0.3f)) //将3、激战模式的通过关卡数的30%，与2、爆破模式、1、救人模式的最高解锁级数进行比较，取较大值
-                    cwin = (int)(PlayerRManager.player.CWin * 0.3f);
-                int bl = (int)(GameR.modeManager.getBombBreakModeLevel(i));
-                if (cwin < bl)
-                    cwin = bl;
-                int hl = (int)(GameR.modeManager.getHostageRescueModeLevel(i));
-                if (cwin < hl)
-                    cwin = hl;
+                if (maxLevel < (int)(PlayerRManager.player.CWin * 0.3f)) //将3、激战模式的通过关卡数的30%，与2、爆破模式、1、救人模式的最高解锁级数进行比较，取较大值
+                    maxLevel = (int)(PlayerRManager.player.CWin * 0.3f);
+                int bombLevel = GameR.modeManager.getBombBreakModeLevel(i);
+                if (maxLevel < bombLevel)
+                    maxLevel = bombLevel;
+                int hostageLevel = GameR.modeManager.getHostageRescueModeLevel(i);
+                if (maxLevel < hostageLevel)
+                    maxLevel = hostageLevel;
             }
         }
         if (btnName == "DHModeBtn")
@@ -749,17 +749,17 @@ public class StoreFps1 : MonoBehaviour
     {
         // Draws the nine level buttons of the current page. Each button is tinted as unlocked,
         // locked or selected, and unlocked buttons show up to three stars.
-        for (int levelCount2 = 0; levelCount2 < levelCount; levelCount2++)
+        for (int buttonIndex = 0; buttonIndex < levelCount; buttonIndex++)
         {
-            // For example, page 2 with button 4 (levelCount2 = 3) shows level 2 * 9 + 3 + 1 = 22.
-            int levelNum = curPage * levelCount + levelCount2 + 1;
+            // For example, page 2 with button 4 (buttonIndex = 3) shows level 2 * 9 + 3 + 1 = 22.
+            int levelNum = curPage * levelCount + buttonIndex + 1;
 
-            UILabel num1 = level.Find("Level" + (levelCount2 + 1)).Find("Num1").GetComponent<UILabel>();
+            UILabel num1 = level.Find("Level" + (buttonIndex + 1)).Find("Num1").GetComponent<UILabel>();
             num1.text = "" + levelNum;
-            UISprite sprite = level.Find("Level" + (levelCount2 + 1)).Find("Background").GetComponent<UISprite>();
-            Transform fj1 = level.Find("Level" + (levelCount2 + 1)).Find("Stars1");
-            Transform fj2 = level.Find("Level" + (levelCount2 + 1)).Find("Stars2");
-            Transform fj3 = level.Find("Level" + (levelCount2 + 1)).Find("Stars3");
+            UISprite sprite = level.Find("Level" + (buttonIndex + 1)).Find("Background").GetComponent<UISprite>();
+            Transform star1 = level.Find("Level" + (buttonIndex + 1)).Find("Stars1");
+            Transform star2 = level.Find("Level" + (buttonIndex + 1)).Find("Stars2");
+            Transform star3 = level.Find("Level" + (buttonIndex + 1)).Find("Stars3");
 
             // The unlocked level is recomputed on every pass from the current map and mode;
             // competitive mode keeps 1.
@@ -791,24 +791,24 @@ public class StoreFps1 : MonoBehaviour
                 switch (stars)
                 {
                     case 0:
-                        fj1.gameObject.SetActive(false);
-                        fj2.gameObject.SetActive(false);
-                        fj3.gameObject.SetActive(false);
+                        star1.gameObject.SetActive(false);
+                        star2.gameObject.SetActive(false);
+                        star3.gameObject.SetActive(false);
                         break;
                     case 1:
-                        fj1.gameObject.SetActive(true);
-                        fj2.gameObject.SetActive(false);
-                        fj3.gameObject.SetActive(false);
+                        star1.gameObject.SetActive(true);
+                        star2.gameObject.SetActive(false);
+                        star3.gameObject.SetActive(false);
                         break;
                     case 2:
-                        fj1.gameObject.SetActive(true);
-                        fj2.gameObject.SetActive(true);
-                        fj3.gameObject.SetActive(false);
+                        star1.gameObject.SetActive(true);
+                        star2.gameObject.SetActive(true);
+                        star3.gameObject.SetActive(false);
                         break;
                     case 3:
-                        fj1.gameObject.SetActive(true);
-                        fj2.gameObject.SetActive(true);
-                        fj3.gameObject.SetActive(true);
+                        star1.gameObject.SetActive(true);
+                        star2.gameObject.SetActive(true);
+                        star3.gameObject.SetActive(true);
                         break;
                 }
             }
@@ -821,9 +821,9 @@ public class StoreFps1 : MonoBehaviour
                 c.g = 0.2196078f;
                 c.b = 0.2196078f;
                 sprite.color = c;
-                fj1.gameObject.SetActive(false);
-                fj2.gameObject.SetActive(false);
-                fj3.gameObject.SetActive(false);
+                star1.gameObject.SetActive(false);
+                star2.gameObject.SetActive(false);
+                star3.gameObject.SetActive(false);
                 Debug.Log("LevelLock");
             }
             // With false, the selection becomes the unlocked level and is written to the mode

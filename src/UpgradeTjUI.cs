@@ -83,14 +83,14 @@ public class UpgradeTjUI : MonoBehaviour {
 			int ncs = NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.level+1);
 			Debug.Log("Upgrade Need Total Coins:"+ncs);
 
-			int tmpUnUpgradeNeedCoins=ncs*6/100;
+			int stepNeedCoins=ncs*6/100;
 
-			int lc=PlayerRManager.player.coins-tmpUnUpgradeNeedCoins;
-			if(lc<0){
+			int coinsLeft=PlayerRManager.player.coins-stepNeedCoins;
+			if(coinsLeft<0){
 				ShowMessage.msg.showMsg(GameStringR.noCoins);
 				return;
 			}
-			PlayerRManager.player.setCoins(lc);
+			PlayerRManager.player.setCoins(coinsLeft);
 			//show upgrade effect...
 			defenseSlider.value +=0.06f;
 			PlayerRManager.player.setLevelUpgrade(defenseSlider.value);
@@ -124,19 +124,19 @@ public class UpgradeTjUI : MonoBehaviour {
 
 			upgradeTjUI.SetActive(true);
 			GameR.SetGameState(GameState.UPGRADETJ);
-			bool b1=ShowUpgrade2();
-			bool b2=ShowRecommandWp();
+			bool bShowUpgrade=ShowUpgrade2();
+			bool bShowRecommendWp=ShowRecommendWp();
 			if(GameR.modeManager.curMode!=GameMode.ZombieMode){
-				if(!b2){
+				if(!bShowRecommendWp){
 					CloseUT();
 				}
 				upgradeObj.SetActive(false);
 
 			}else{
-				if(!b1 && !b2){
+				if(!bShowUpgrade && !bShowRecommendWp){
 					CloseUT();
 				}
-				if(!b1){
+				if(!bShowUpgrade){
 					upgradeObj.SetActive(false);
 				}
 			}
@@ -167,14 +167,14 @@ public class UpgradeTjUI : MonoBehaviour {
 		return bShowUpgrade;
 	}
 
-	bool ShowRecommandWp(){
-		bool bShowRecommandWp=true;
+	bool ShowRecommendWp(){
+		bool bShowRecommendWp=true;
 
 		curTjWeapon=WeaponRecommend.getRecommendWeaponIndex();
 		if(curTjWeapon==-1){
 			tjObj.SetActive(false);
 
-			bShowRecommandWp=false;
+			bShowRecommendWp=false;
 		}else{
 			WeaponR wp=GameR.weaponManager.GetWeapon(curTjWeapon);
 
@@ -197,7 +197,7 @@ public class UpgradeTjUI : MonoBehaviour {
 
 		}
 
-		return bShowRecommandWp;
+		return bShowRecommendWp;
 	}
 
 	public void CloseUT(){
@@ -231,7 +231,7 @@ public class UpgradeTjUI : MonoBehaviour {
 		WeaponR wp=GameR.weaponManager.GetWeapon(curTjWeapon);
 		ShowMessage.msg.showMsg(GameStringR.unlockSuccessGunAndEquiped.Replace("$",wp.name));
 
-		if(!ShowRecommandWp()){
+		if(!ShowRecommendWp()){
 			CloseUT();
 		}
 

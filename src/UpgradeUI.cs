@@ -61,14 +61,14 @@ public class UpgradeUI : MonoBehaviour {
 			int ncs = NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.level+1);
 			Debug.Log("Upgrade Need Total Coins:"+ncs);
 
-			int tmpUnUpgradeNeedCoins=ncs*6/100;
+			int stepNeedCoins=ncs*6/100;
 
-			int lc=PlayerRManager.player.coins-tmpUnUpgradeNeedCoins;
-			if(lc<0){
+			int coinsLeft=PlayerRManager.player.coins-stepNeedCoins;
+			if(coinsLeft<0){
 				ShowMessage.msg.showMsg(GameStringR.noCoins);
 				return;
 			}
-			PlayerRManager.player.setCoins(lc);
+			PlayerRManager.player.setCoins(coinsLeft);
 			//show upgrade effect...
 			defenseSlider.value +=0.06f;
 			PlayerRManager.player.setLevelUpgrade(defenseSlider.value);

@@ -235,9 +235,9 @@ public class WeaponManagerR
     {
         bool bSubGun = false;
 
-        foreach (int mgi in subGunIndex)
+        foreach (int sgi in subGunIndex)
         {
-            if (mgi == gunindex)
+            if (sgi == gunindex)
             {
                 bSubGun = true;
             }

@@ -65,16 +65,16 @@ public class WeaponR
     }
     public int bullets;
 
-    float attackPower2;
+    float baseAttackPower;
     public float attackPower
     {
         get
         {
-            return attackPower2 + (LV / 5.0f) * attackPower2;
+            return baseAttackPower + (LV / 5.0f) * baseAttackPower;
         }
         set
         {
-            attackPower2 = value;
+            baseAttackPower = value;
         }
     }
 
@@ -297,11 +297,11 @@ public class WeaponR
         bullets = PreviewLabs.PlayerPrefs.GetInt(WeaponBullet + spriteName, 0);
 
 
-        attackPower2 = PreviewLabs.PlayerPrefs.GetFloat(WeaponAttackPower + spriteName, 0);
+        baseAttackPower = PreviewLabs.PlayerPrefs.GetFloat(WeaponAttackPower + spriteName, 0);
 
-        if (attackPower2 <= 0)
+        if (baseAttackPower <= 0)
         {
-            attackPower2 = initAttackPower;
+            baseAttackPower = initAttackPower;
         }
         active = PreviewLabs.PlayerPrefs.GetBool(WeaponActive + spriteName, false);
         clips = PreviewLabs.PlayerPrefs.GetInt(WeaponClips + spriteName, 0);

@@ -8,18 +8,18 @@ public class WeaponRecommend {
 
 	public static int getRecommendWeaponIndex()
 	{
-		ArrayList al = new ArrayList();
+		ArrayList lockedGuns = new ArrayList();
 		for (int i = 0; i < 12; i++)
 		{
 			if (!GameR.weaponManager.GetWeapon(i).active)
 			{
-				al.Add(i);
+				lockedGuns.Add(i);
 			}
 		}
-		if (al.Count == 0)
+		if (lockedGuns.Count == 0)
 		{
 			return -1;
 		}
-		return (int)al[Random.Range(0, al.Count)];
+		return (int)lockedGuns[Random.Range(0, lockedGuns.Count)];
 	}
 }

@@ -56,8 +56,8 @@ public class WeaponUI : MonoBehaviour {
 			 //切换所有按钮的颜色
 			 for(int j=0;j<wpInsArray.Count;j++)
 				{
-			    Transform posTempT = wpInsArray[j] as Transform;
-                UISprite sp = posTempT.GetComponent<UISprite>();
+			    Transform wpIns = wpInsArray[j] as Transform;
+                UISprite sp = wpIns.GetComponent<UISprite>();
                 if (j == i)
                    sp.color=Color.green;
                  else  
@@ -96,12 +96,12 @@ public class WeaponUI : MonoBehaviour {
 				ShowWpProperties();
 				
 				//out ef
-				Transform prefab=(Transform)Instantiate(upgradeEf);
-				prefab.transform.parent=weaponObj.transform;
-				prefab.transform.localPosition=Vector3.zero;
+				Transform efIns=Instantiate(upgradeEf);
+				efIns.transform.parent=weaponObj.transform;
+				efIns.transform.localPosition=Vector3.zero;
 				Vector3 temp_vec; 
         	   temp_vec.x=temp_vec.y=temp_vec.z=1;
-			   prefab.transform.localScale=temp_vec;
+			   efIns.transform.localScale=temp_vec;
 				GameR.gameSoundRes.PlayUpgrade();
 			}
          }
@@ -248,7 +248,7 @@ public class WeaponUI : MonoBehaviour {
 		 SwitchWpArray();
          for (int i=0;i<wpArray.Length;i++)
          {
-             Transform  ins= Instantiate(weapon, weapon.position, weapon.rotation) as Transform;
+             Transform  ins= Instantiate(weapon, weapon.position, weapon.rotation);
              ins.parent = wpParent;
              Vector3 vec = weapon.localPosition;
 			 vec.y = vec.y - i * 76;
@@ -259,11 +259,11 @@ public class WeaponUI : MonoBehaviour {
 			 wpSprite.spriteName=GameR.weaponManager.GetWeapon(wpArray[i]).spriteName;
 			 
 			 //initial select
-			  UISprite posTempT = ins.GetComponent<UISprite>();
+			  UISprite btnSprite = ins.GetComponent<UISprite>();
                 if (curSelectedGun == i)
-                    posTempT.color=Color.green;
+                    btnSprite.color=Color.green;
                   else
-                   posTempT.color=Color.white;
+                   btnSprite.color=Color.white;
 				 
              ins.gameObject.SetActive(true);
 			 

@@ -15,7 +15,7 @@ public class WpRecommend : MonoBehaviour
 	public static GUNS preMainGun = GUNS.NULL;
 	public static GUNS preSubGun = GUNS.NULL;
 	GameState preGameState;
-	ArrayList al=new ArrayList();
+	ArrayList lockedGuns=new ArrayList();
 
 	GUNS curGun;
 
@@ -50,7 +50,7 @@ public class WpRecommend : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		ts=wpRecommendObj.GetComponent<UITweener>();
+		tweener=wpRecommendObj.GetComponent<UITweener>();
 		bg1=wpRecommendObj.transform.Find("Bg1");
 
 		rewardBombGeted= PreviewLabs.PlayerPrefs.GetBool(RewardBombGetedStr,false);
@@ -67,7 +67,7 @@ public class WpRecommend : MonoBehaviour
 
 	Transform bg1;
 
-	UITweener ts;
+	UITweener tweener;
 
 	static Dictionary<string,int> hi;
 
@@ -90,8 +90,8 @@ public class WpRecommend : MonoBehaviour
 				return ;
 			}
 
-			ts.ResetToBeginning();
-			ts.PlayForward();
+			tweener.ResetToBeginning();
+			tweener.PlayForward();
 			AdsManager.HideBanner();
 
 			AudioManager.Instance.PlayWeapons();
@@ -138,16 +138,16 @@ public class WpRecommend : MonoBehaviour
 
 	public int ShowRandowGun()
 	{
-		al.Clear ();
+		lockedGuns.Clear ();
 		for (int i = 0; i < 12; i++) {
 			if (GameR.weaponManager.GetWeapon (i).active == false) {
-				al.Add (i);
+				lockedGuns.Add (i);
 			}
 		}
 		//随机返回未激活的枪，如果都激活过了，返回-1
 		int targetGun = -1;
-		if (al.Count > 0) {
-			targetGun = (int)al [UnityEngine.Random.Range (0, al.Count)];
+		if (lockedGuns.Count > 0) {
+			targetGun = (int)lockedGuns [UnityEngine.Random.Range (0, lockedGuns.Count)];
 		}
 		return targetGun;
 	}
@@ -159,8 +159,8 @@ public class WpRecommend : MonoBehaviour
 		{
 		case GUNS.AS50:
 			if (GameR.gameState != GameState.WPRECOMMEND) {
-				int ii = UnityEngine.Random.Range (1, 4);
-				ShowBg (ii);
+				int bgIndex = UnityEngine.Random.Range (1, 4);
+				ShowBg (bgIndex);
 			}
 
 			wpRecommendObj.transform.Find("front/AS50").gameObject.SetActive(bShow);
@@ -222,8 +222,8 @@ public class WpRecommend : MonoBehaviour
 			break;
 		case GUNS.WA2000:
 			if (GameR.gameState != GameState.WPRECOMMEND) {
-				int ii = UnityEngine.Random.Range (1, 4);
-				ShowBg (ii);
+				int bgIndex = UnityEngine.Random.Range (1, 4);
+				ShowBg (bgIndex);
 			}
 
 			wpRecommendObj.transform.Find("front/WA2000").gameObject.SetActive(bShow);
@@ -255,9 +255,9 @@ public class WpRecommend : MonoBehaviour
 			break;
 		case GUNS.P90:
 			if (GameR.gameState != GameState.WPRECOMMEND) {
-				int ii = UnityEngine.Random.Range (1, 4);
+				int bgIndex = UnityEngine.Random.Range (1, 4);
 
-				ShowBg (ii);
+				ShowBg (bgIndex);
 			}
 
 			wpRecommendObj.transform.Find("front/P90").gameObject.SetActive(bShow);
@@ -267,9 +267,9 @@ public class WpRecommend : MonoBehaviour
 			break;
 		case GUNS.M249:
 			if (GameR.gameState != GameState.WPRECOMMEND) {
-				int ii = UnityEngine.Random.Range (1, 4);
+				int bgIndex = UnityEngine.Random.Range (1, 4);
 
-				ShowBg (ii);
+				ShowBg (bgIndex);
 			}
 
 			wpRecommendObj.transform.Find("front/M249").gameObject.SetActive(bShow);
@@ -279,9 +279,9 @@ public class WpRecommend : MonoBehaviour
 			break;
 		case GUNS.MG3:
 			if (GameR.gameState != GameState.WPRECOMMEND) {
-				int ii = UnityEngine.Random.Range (1, 4);
+				int bgIndex = UnityEngine.Random.Range (1, 4);
 
-				ShowBg (ii);
+				ShowBg (bgIndex);
 			}
 
 			wpRecommendObj.transform.Find("front/"+GUNS.MG3).gameObject.SetActive(bShow);
@@ -291,9 +291,9 @@ public class WpRecommend : MonoBehaviour
 			break;
 		case GUNS.Gatling:
 			if (GameR.gameState != GameState.WPRECOMMEND) {
-				int ii = UnityEngine.Random.Range (1, 4);
+				int bgIndex = UnityEngine.Random.Range (1, 4);
 
-				ShowBg (ii);
+				ShowBg (bgIndex);
 			}
 
 			wpRecommendObj.transform.Find("front/"+GUNS.Gatling).gameObject.SetActive(bShow);
@@ -380,7 +380,7 @@ public class WpRecommend : MonoBehaviour
 			Show(false);
 			break;
 		case "Watch":
-			AdsManager.ShowRewardAds(6, curGun+"");
+			AdsManager.ShowRewardAds((int)RewardItem.WpRecommend, curGun+"");
 			break;
 		case "TryGun":
 			AdsManager.ShowRewardAds(12, curGun+"");
@@ -469,8 +469,8 @@ public class WpRecommend : MonoBehaviour
 		case "Gun11":
 		case "Gun12":
 			ShowWeapon(false);
-			int gg=int.Parse(BtnClick.btnname.Replace("Gun",""));
-			curGun=(GUNS)(gg-1);
+			int gunNumber=int.Parse(BtnClick.btnname.Replace("Gun",""));
+			curGun=(GUNS)(gunNumber-1);
 			ShowWeapon(true);
 			UpdateData();
 			break;

@@ -12,7 +12,7 @@ public class WpRecommend2 : MonoBehaviour
 
 	UILabel wpName;
 
-	ArrayList al = new ArrayList ();
+	ArrayList lockedGuns = new ArrayList ();
 	void Awake()
 	{
 	}
@@ -83,16 +83,16 @@ public class WpRecommend2 : MonoBehaviour
 
 	public int ShowRandowGun()
 	{
-		al.Clear ();
+		lockedGuns.Clear ();
 		for (int i = 0; i < 12; i++) {
 			if (GameR.weaponManager.GetWeapon (i).active == false) {
-				al.Add (i);
+				lockedGuns.Add (i);
 			}
 		}
 		//随机返回未激活的枪，如果都激活过了，返回-1
 		int targetGun = -1;
-		if (al.Count > 0) {
-			targetGun = (int)al [UnityEngine.Random.Range (0, al.Count)];
+		if (lockedGuns.Count > 0) {
+			targetGun = (int)lockedGuns [UnityEngine.Random.Range (0, lockedGuns.Count)];
 		}
 		return targetGun;
 	}
@@ -102,8 +102,8 @@ public class WpRecommend2 : MonoBehaviour
 		switch(curGun)
 		{
 		case GUNS.AS50:
-			int ii = UnityEngine.Random.Range (1, 4);
-			ShowBg(ii);
+			int bgIndex = UnityEngine.Random.Range (1, 4);
+			ShowBg(bgIndex);
 			wpRecommendObj.transform.Find("front/AS50").gameObject.SetActive(bShow);
 			break;
 		case GUNS.AWP:
@@ -128,8 +128,8 @@ public class WpRecommend2 : MonoBehaviour
 			wpRecommendObj.transform.Find("front/SL8G").gameObject.SetActive(bShow);
 			break;
 		case GUNS.WA2000:
-			ii = UnityEngine.Random.Range (1, 4);
-			ShowBg(ii);
+			bgIndex = UnityEngine.Random.Range (1, 4);
+			ShowBg(bgIndex);
 			wpRecommendObj.transform.Find("front/WA2000").gameObject.SetActive(bShow);
 			break;
 		case GUNS.AK47:
